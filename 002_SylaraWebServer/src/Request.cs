@@ -404,6 +404,16 @@ namespace Sylara.WebServer
         }
 
         /// <summary>
+        /// Maps the virtual <paramref name="virtualPath"/> to the physical path on the server.
+        /// </summary>
+        /// <param name="virtualPath">Virtual path to map.</param>
+        /// <returns>Physical path.</returns>
+        public override string MapPath(string virtualPath)
+        {
+            return this.GetFilePathTranslated(virtualPath);
+        }
+
+        /// <summary>
         /// Translates virtual <paramref name="path"/> to physical path.
         /// </summary>
         /// <param name="path">Virtual path to translate.</param>

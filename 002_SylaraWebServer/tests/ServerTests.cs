@@ -1,0 +1,85 @@
+using System.Linq;
+using Xunit;
+
+namespace Sylara.WebServer.Tests
+{
+    public class ServerTests : IClassFixture<SiteServer>
+    {
+        private readonly SiteServer site;
+
+        public ServerTests(SiteServer site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void FolderUrlsAnswerTheirDefaultDocument()
+        {
+            Assert.Equal("root index", site.Send("/").Value);
+            Assert.Equal("sub index", site.Send("/sub/").Value);
+        }
+
+        [Fact]
+        public void AspxPageAnswersQueryStringPostedFieldAndPathInfo()
+        {
+            var answer = site.Send("/page.aspx/extra?q=one", "f=two");
+
+            Assert.Equal(200, answer.Key);
+            Assert.Equal("q=one;f=two;pi=/extra", answer.Value);
+        }
+
+        [Fact]
+        public void FileUnderRestrictedFolderIsForbidden()
+        {
+            Assert.Equal(403, site.Send("/App_Data/secret.txt").Key);
+        }
+
+        [Fact]
+        public void MissingFileAnswersNotFound()
+        {
+            Assert.Equal(404, site.Send("/missing.html").Key);
+        }
+
+        [Fact]
+        public void RequestEventsCarryPathAndStatus()
+        {
+            site.Send("/sub/");
+
+            lock (site.Begun)
+                Assert.Contains("/sub/", site.Begun);
+            lock (site.Ended)
+                Assert.Contains(site.Ended, m => m.StartsWith("/sub/ (200"));
+        }
+    }
+
+    public class AuthenticationTests
+    {
+        [Fact]
+        public void BasicCredentialsAreRequiredAndStopEndsStart()
+        {
+            using (var site = new SiteServer(true))
+            {
+                Assert.Equal(401, site.Send("/").Key);
+                Assert.Equal("root index", site.Send("/", user: "user:password").Value);
+                Assert.True(site.Stop());
+            }
+        }
+    }
+
+    public class CommandLineTests
+    {
+        [Fact]
+        public void ReadsValuesFlagsAndHelp()
+        {
+            var commandLine = new CommandLine(new[] { "/port:8081", "-path:C:/site", "/auth" });
+
+            Assert.Equal("8081", commandLine.Options["port"]);
+            Assert.Equal("C:/site", commandLine.Options["path"]);
+            Assert.Equal(string.Empty, commandLine.Options["auth"]);
+            Assert.False(commandLine.ShowHelp);
+            Assert.True(new CommandLine(new[] { "/help" }).ShowHelp);
+            Assert.True(new CommandLine(new[] { "/?" }).ShowHelp);
+            Assert.Empty(new CommandLine(new[] { "/?" }).Options);
+        }
+    }
+}
