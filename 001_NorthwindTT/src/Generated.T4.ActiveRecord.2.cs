@@ -64,6 +64,7 @@ namespace NorthwindTT{
 				colvarSubtotal.IsReadOnly = false;
 				
 				schema.Columns.Add(colvarSubtotal);
+				SetSchema(schema);
 				
 				
 			}
@@ -592,6 +593,7 @@ namespace NorthwindTT{
 				colvarRelationship.IsReadOnly = false;
 				
 				schema.Columns.Add(colvarRelationship);
+				SetSchema(schema);
 				
 				
 			}
@@ -1078,6 +1080,7 @@ namespace NorthwindTT{
 				colvarCategorySales.IsReadOnly = false;
 				
 				schema.Columns.Add(colvarCategorySales);
+				SetSchema(schema);
 				
 				
 			}
@@ -1589,6 +1592,7 @@ namespace NorthwindTT{
 				colvarProductSales.IsReadOnly = false;
 				
 				schema.Columns.Add(colvarProductSales);
+				SetSchema(schema);
 				
 				
 			}

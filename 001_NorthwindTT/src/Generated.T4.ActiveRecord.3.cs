@@ -12,7 +12,7 @@ namespace NorthwindTT{
 /// class is marked Serializable so rows can be copied by value.
 /// </summary>
 [Serializable]
-    public class Summary_of_Sales_by_Quarter:ActiveRecord<Summary_of_Sales_by_Quarter> {
+    public class Summary_of_Sales_by_Quarter:ActiveRecord<Summary_of_Sales_by_Quarter>, IActiveRecord {
         #region Schema initialization and named query generation
         /// <summary>
         /// Builds the column description for this summary only when the base class reports none
@@ -75,6 +75,7 @@ namespace NorthwindTT{
                 colvarSubtotal.IsForeignKey = false;
                 colvarSubtotal.IsReadOnly = false;
                 schema.Columns.Add(colvarSubtotal);
+                SetSchema(schema);
                 
             }
         }
@@ -288,7 +289,7 @@ namespace NorthwindTT{
     /// quarterly row.
     /// </summary>
     [Serializable]
-    public class Summary_of_Sales_by_Year:ActiveRecord<Summary_of_Sales_by_Year> {
+    public class Summary_of_Sales_by_Year:ActiveRecord<Summary_of_Sales_by_Year>, IActiveRecord {
         #region Schema initialization and named query generation
         /// <summary>
         /// Same pattern as the quarterly summary: the columns are built only while the base class
@@ -344,6 +345,7 @@ namespace NorthwindTT{
                 colvarSubtotal.IsForeignKey = false;
                 colvarSubtotal.IsReadOnly = false;
                 schema.Columns.Add(colvarSubtotal);
+                SetSchema(schema);
                 
             }
         }
@@ -531,7 +533,7 @@ namespace NorthwindTT{
     /// ShippedDate.
     /// </summary>
     [Serializable]
-    public class Sales_Totals_by_Amount:ActiveRecord<Sales_Totals_by_Amount> {
+    public class Sales_Totals_by_Amount:ActiveRecord<Sales_Totals_by_Amount>, IActiveRecord {
         #region Schema initialization and named query generation
         /// <summary>
         /// Builds the sales-by-amount description once, while the base class reports no schema yet.
@@ -600,6 +602,7 @@ namespace NorthwindTT{
                 colvarShippedDate.IsForeignKey = false;
                 colvarShippedDate.IsReadOnly = false;
                 schema.Columns.Add(colvarShippedDate);
+                SetSchema(schema);
                 
             }
         }

@@ -10,7 +10,7 @@ namespace NorthwindTT
     /// Record class for the Product Sales for 1997 view.
     /// </summary>
     [Serializable]
-    public class Product_Sales_for_1997 : ActiveRecord<Product_Sales_for_1997>
+    public class Product_Sales_for_1997 : ActiveRecord<Product_Sales_for_1997>, IActiveRecord
     {
         
         static void GetTableSchema() 
@@ -68,6 +68,7 @@ namespace NorthwindTT
                 colvarProductSales.IsReadOnly = false;
                 
                 schema.Columns.Add(colvarProductSales);
+                SetSchema(schema);
                 
             }
         }
@@ -353,7 +354,7 @@ namespace NorthwindTT
     /// Record class for the Order Details Extended view.
     /// </summary>
     [Serializable]
-    public class Order_Details_Extended : ActiveRecord<Order_Details_Extended>
+    public class Order_Details_Extended : ActiveRecord<Order_Details_Extended>, IActiveRecord
     {
         
         static void GetTableSchema() 
@@ -459,6 +460,7 @@ namespace NorthwindTT
                 colvarUnitPrice.IsReadOnly = false;
                 
                 schema.Columns.Add(colvarUnitPrice);
+                SetSchema(schema);
                 
             }
         }
@@ -727,7 +729,7 @@ namespace NorthwindTT
     /// Record class for the Products Above Average Price view.
     /// </summary>
     [Serializable]
-    public class Products_Above_Average_Price : ActiveRecord<Products_Above_Average_Price>
+    public class Products_Above_Average_Price : ActiveRecord<Products_Above_Average_Price>, IActiveRecord
     {
         
         static void GetTableSchema() 
@@ -769,6 +771,7 @@ namespace NorthwindTT
                 colvarUnitPrice.IsReadOnly = false;
                 
                 schema.Columns.Add(colvarUnitPrice);
+                SetSchema(schema);
                 
             }
         }
@@ -1032,5 +1035,94 @@ namespace NorthwindTT
 	    /// collection type.
 	    /// </summary>
 	    public Products_by_CategoryCollection() {}
+    }
+
+    /// <summary>
+    /// Record class for the Products by Category view.
+    /// </summary>
+    [Serializable]
+    public class Products_by_Category : ActiveRecord<Products_by_Category>
+    {
+        
+        static void GetTableSchema() 
+        {		
+            bool schemaInitialized = IsSchemaInitialized;
+            if(!schemaInitialized) 
+            {
+                TableSchema.Table schema = new TableSchema.Table("Products by Category", TableType.Table, DataService.GetInstance("Northwind"));
+                schema.Columns = new TableSchema.TableColumnCollection();
+                schema.SchemaName = @"dbo";
+                //columns
+                
+                TableSchema.TableColumn colvarCategoryName = new TableSchema.TableColumn(schema);
+                colvarCategoryName.ColumnName = "CategoryName";
+                colvarCategoryName.DataType = DbType.String;
+                colvarCategoryName.MaxLength = 15;
+                colvarCategoryName.AutoIncrement = true;
+                colvarCategoryName.IsNullable = false;
+                colvarCategoryName.IsPrimaryKey = false;
+                colvarCategoryName.IsForeignKey = false;
+                colvarCategoryName.IsReadOnly = false;
+                
+                schema.Columns.Add(colvarCategoryName);
+                
+                TableSchema.TableColumn colvarDiscontinued = new TableSchema.TableColumn(schema);
+                colvarDiscontinued.ColumnName = "Discontinued";
+                colvarDiscontinued.DataType = DbType.Boolean;
+                colvarDiscontinued.MaxLength = 0;
+                colvarDiscontinued.AutoIncrement = true;
+                colvarDiscontinued.IsNullable = false;
+                colvarDiscontinued.IsPrimaryKey = false;
+                colvarDiscontinued.IsForeignKey = false;
+                colvarDiscontinued.IsReadOnly = false;
+                
+                schema.Columns.Add(colvarDiscontinued);
+                
+                TableSchema.TableColumn colvarProductName = new TableSchema.TableColumn(schema);
+                colvarProductName.ColumnName = "ProductName";
+                colvarProductName.DataType = DbType.String;
+                colvarProductName.MaxLength = 40;
+                colvarProductName.AutoIncrement = true;
+                colvarProductName.IsNullable = false;
+                colvarProductName.IsPrimaryKey = false;
+                colvarProductName.IsForeignKey = false;
+                colvarProductName.IsReadOnly = false;
+                
+                schema.Columns.Add(colvarProductName);
+                
+                TableSchema.TableColumn colvarQuantityPerUnit = new TableSchema.TableColumn(schema);
+                colvarQuantityPerUnit.ColumnName = "QuantityPerUnit";
+                colvarQuantityPerUnit.DataType = DbType.String;
+                colvarQuantityPerUnit.MaxLength = 20;
+                colvarQuantityPerUnit.AutoIncrement = true;
+                colvarQuantityPerUnit.IsNullable = true;
+                colvarQuantityPerUnit.IsPrimaryKey = false;
+                colvarQuantityPerUnit.IsForeignKey = false;
+                colvarQuantityPerUnit.IsReadOnly = false;
+                
+                schema.Columns.Add(colvarQuantityPerUnit);
+                
+                TableSchema.TableColumn colvarUnitsInStock = new TableSchema.TableColumn(schema);
+                colvarUnitsInStock.ColumnName = "UnitsInStock";
+                colvarUnitsInStock.DataType = DbType.Int16;
+                colvarUnitsInStock.MaxLength = 0;
+                colvarUnitsInStock.AutoIncrement = true;
+                colvarUnitsInStock.IsNullable = true;
+                colvarUnitsInStock.IsPrimaryKey = false;
+                colvarUnitsInStock.IsForeignKey = false;
+                colvarUnitsInStock.IsReadOnly = false;
+                
+                schema.Columns.Add(colvarUnitsInStock);
+                SetSchema(schema);
+                
+            }
+        }
+        
+        /// <summary>
+        /// The constructor is empty, so a new record starts with the state set up by ActiveRecord.
+        /// </summary>
+        public Products_by_Category()
+        {
+        }
     }
 }

@@ -66,6 +66,7 @@ namespace NorthwindTT {
         colvarCustomerTypeID.IsReadOnly = false;
         
         tableSchema.Columns.Add(colvarCustomerTypeID);
+        SetSchema(tableSchema);
         
       }
     }

@@ -222,6 +222,7 @@ namespace NorthwindTT {
         colvarShipVia.IsReadOnly = false;
         
         tableSchema.Columns.Add(colvarShipVia);
+        SetSchema(tableSchema);
         
       }
     }

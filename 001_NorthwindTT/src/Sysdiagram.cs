@@ -5,7 +5,7 @@ namespace NorthwindTT {
     /// the inherited implementation.
     /// </summary>
     [global::System.Serializable]
-    public class sysdiagram : global::SubSonic.ActiveRecord<sysdiagram> {
+    public class sysdiagram : global::SubSonic.ActiveRecord<sysdiagram>, global::SubSonic.IActiveRecord {
         /// <summary>
         /// Builds the table description once per closed generic type. The IsSchemaInitialized guard
         /// makes repeat calls do nothing, so later edits to these settings only take effect in a
@@ -89,6 +89,7 @@ namespace NorthwindTT {
                         colvarVersion.IsReadOnly = false;
                         schema.Columns.Add(colvarVersion);
                     }
+                    global::SubSonic.RecordBase<sysdiagram>.SetSchema(schema);
                 }
             }
         }

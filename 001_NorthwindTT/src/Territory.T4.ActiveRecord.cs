@@ -80,6 +80,7 @@ namespace NorthwindTT {
         colvarTerritoryID.IsReadOnly = false;
         
         tableSchema.Columns.Add(colvarTerritoryID);
+        SetSchema(tableSchema);
         
       }
     }

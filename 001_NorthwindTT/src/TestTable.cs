@@ -26,7 +26,7 @@ namespace NorthwindTT {
     /// ThingID, and delegates all record behavior to the base class.
     /// </summary>
     [Serializable]
-    public class TestTable : ActiveRecord<TestTable> {
+    public class TestTable : ActiveRecord<TestTable>, IActiveRecord {
         /// <summary>
         /// Runs its body only while the schema for TestTable is not yet initialized. Any later call
         /// does nothing.
@@ -70,6 +70,7 @@ namespace NorthwindTT {
                         colvarThingId.IsReadOnly = false;
                         schema.Columns.Add(colvarThingId);
                     }
+                    global::SubSonic.RecordBase<TestTable>.SetSchema(schema);
                 }
             }
         }
