@@ -23,7 +23,9 @@ namespace Sylara.WebServer.Tests
         {
         }
 
-        internal SiteServer(bool requireAuthentication)
+        /// <param name="requireAuthentication">Whether Basic authentication is required.</param>
+        /// <param name="prepareSite">Adds files to the site folder before the server starts.</param>
+        internal SiteServer(bool requireAuthentication, Action<string> prepareSite = null)
         {
             SitePath = Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"));
             Write("index.html", "root index");
@@ -31,6 +33,8 @@ namespace Sylara.WebServer.Tests
             Write("App_Data/secret.txt", "secret");
             Write("page.aspx", "<%@ Page Language=\"C#\" %>q=<%= Request.QueryString[\"q\"] %>;" +
                 "f=<%= Request.Form[\"f\"] %>;pi=<%= Request.PathInfo %>");
+            if (prepareSite != null)
+                prepareSite(SitePath);
 
             // CreateWebServer copies Sylara.WebServer.dll from the current directory into the site's bin.
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
