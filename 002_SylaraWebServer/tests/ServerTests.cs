@@ -52,8 +52,19 @@ namespace Sylara.WebServer.Tests
         }
     }
 
-    public class AuthenticationTests
+    public class ConfiguredServerTests
     {
+        [Fact]
+        public void SiteIsServedUnderItsVirtualPath()
+        {
+            using (var site = new SiteServer(false, virtualPath: "/app"))
+            {
+                Assert.Equal("root index", site.Send("/").Value);
+                Assert.Equal("q=one;f=;pi=/extra", site.Send("/page.aspx/extra?q=one").Value);
+                Assert.Equal(403, site.Send("/App_Data/secret.txt").Key);
+            }
+        }
+
         [Fact]
         public void BasicCredentialsAreRequiredAndStopEndsStart()
         {

@@ -25,7 +25,8 @@ namespace Sylara.WebServer.Tests
 
         /// <param name="requireAuthentication">Whether Basic authentication is required.</param>
         /// <param name="prepareSite">Adds files to the site folder before the server starts.</param>
-        internal SiteServer(bool requireAuthentication, Action<string> prepareSite = null)
+        /// <param name="virtualPath">Virtual path the site is served under.</param>
+        internal SiteServer(bool requireAuthentication, Action<string> prepareSite = null, string virtualPath = "/")
         {
             SitePath = Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"));
             Write("index.html", "root index");
@@ -38,7 +39,7 @@ namespace Sylara.WebServer.Tests
 
             // CreateWebServer copies Sylara.WebServer.dll from the current directory into the site's bin.
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            Server = new Server("localhost", FreePort(), "/", SitePath,
+            Server = new Server("localhost", FreePort(), virtualPath, SitePath,
                 new[] { "default.aspx", "index.html" }, new[] { "bin", "App_Code", "App_Data" }, requireAuthentication);
             Server.BeginRequest += (sender, e) => { lock (Begun) Begun.Add(e.Message); };
             Server.EndRequest += (sender, e) => { lock (Ended) Ended.Add(e.Message); };
@@ -61,7 +62,7 @@ namespace Sylara.WebServer.Tests
         /// </summary>
         public KeyValuePair<int, string> Send(string path, string form = null, string user = null)
         {
-            var request = (HttpWebRequest)WebRequest.Create(Server.RootUrl + path.TrimStart('/'));
+            var request = (HttpWebRequest)WebRequest.Create(Server.RootUrl.TrimEnd('/') + "/" + path.TrimStart('/'));
             request.Timeout = 30000;
             request.ReadWriteTimeout = 30000;
             if (user != null)

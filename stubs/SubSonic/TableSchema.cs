@@ -11,8 +11,7 @@ namespace SubSonic
     /// </summary>
     public enum TableType
     {
-        Table,
-        View
+        Table
     }
 
     /// <summary>
