@@ -347,14 +347,9 @@ namespace SubSonic
                 if (text != null && column.MaxLength > 0 && text.Length > column.MaxLength)
                     errors.Add(string.Format(LengthExceptionMessage, column.ColumnName, column.MaxLength));
 
-                try
-                {
-                    Utility.ChangeType(value, Utility.GetSystemType(column.DataType));
-                }
-                catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException || ex is ArgumentException)
-                {
+                object converted;
+                if (!Utility.TryChangeType(value, Utility.GetSystemType(column.DataType), out converted))
                     errors.Add(string.Format(InvalidTypeExceptionMessage, column.ColumnName, column.DataType, value));
-                }
             }
         }
 
@@ -380,19 +375,14 @@ namespace SubSonic
                 if (posted == null)
                     continue;
 
+                // a value that does not convert is kept as posted: validation reports it
                 Type type = Utility.GetSystemType(column.DataType);
                 object value = posted;
-                if (type != typeof(string))
-                {
-                    try
-                    {
-                        value = posted.Length == 0 ? null : Utility.ChangeType(posted, type);
-                    }
-                    catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException || ex is ArgumentException)
-                    {
-                        // kept as posted: validation reports that it does not convert
-                    }
-                }
+                object converted;
+                if (type != typeof(string) && posted.Length == 0)
+                    value = null;
+                else if (Utility.TryChangeType(posted, type, out converted))
+                    value = converted;
 
                 SetColumnValue(column.ColumnName, value);
             }

@@ -92,6 +92,23 @@ namespace SubSonic.Utilities
         }
 
         /// <summary>
+        /// Converts as <see cref="ChangeType"/> does; false when the value does not convert.
+        /// </summary>
+        public static bool TryChangeType(object value, Type type, out object result)
+        {
+            try
+            {
+                result = ChangeType(value, type);
+                return true;
+            }
+            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException || ex is ArgumentException)
+            {
+                result = null;
+                return false;
+            }
+        }
+
+        /// <summary>
         /// The value as text that <see cref="ChangeType"/> turns back into the same value.
         /// </summary>
         public static string ToInvariantString(object value)
