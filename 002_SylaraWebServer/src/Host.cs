@@ -241,7 +241,8 @@ namespace Sylara.WebServer
         {
             // write down the shutdown reason as it would appear if IIS would host this web application
             Type runtime = typeof(System.Web.HttpRuntime);
-            HttpRuntime theRuntime = (HttpRuntime)runtime.InvokeMember("_theRuntime", BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.GetField, null, null, null);
+            FieldInfo theRuntimeField = runtime.GetField("_theRuntime", BindingFlags.NonPublic | BindingFlags.Static);
+            HttpRuntime theRuntime = theRuntimeField == null ? null : (HttpRuntime)theRuntimeField.GetValue(null);
             if (theRuntime != null)
             {
                 string shutDownMessage = (string)runtime.InvokeMember("_shutDownMessage", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.GetField, null, theRuntime, null);

@@ -410,7 +410,7 @@ namespace Sylara.WebServer
         /// <returns>Physical path.</returns>
         public override string MapPath(string virtualPath)
         {
-            return this.GetFilePathTranslated(virtualPath);
+            return this.GetFilePathTranslated(virtualPath + "/" == this.virtualDir ? this.virtualDir : virtualPath);
         }
 
         /// <summary>

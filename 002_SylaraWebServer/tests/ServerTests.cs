@@ -1,4 +1,8 @@
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Threading;
 using Xunit;
 
 namespace Sylara.WebServer.Tests
@@ -57,11 +61,40 @@ namespace Sylara.WebServer.Tests
         [Fact]
         public void SiteIsServedUnderItsVirtualPath()
         {
-            using (var site = new SiteServer(false, virtualPath: "/app"))
+            using (var site = new SiteServer(false, path => WriteWebConfig(path, "app"), "/app"))
             {
                 Assert.Equal("root index", site.Send("/").Value);
                 Assert.Equal("q=one;f=;pi=/extra", site.Send("/page.aspx/extra?q=one").Value);
                 Assert.Equal(403, site.Send("/App_Data/secret.txt").Key);
+            }
+        }
+
+        [Fact]
+        public void ChangedWebConfigIsServedAfterTheSiteRestarts()
+        {
+            using (var site = new SiteServer(false, path =>
+            {
+                WriteWebConfig(path, "before");
+                File.WriteAllText(Path.Combine(path, "setting.aspx"), "<%@ Page Language=\"C#\" %>" +
+                    "<%= System.Web.Configuration.WebConfigurationManager.AppSettings[\"greeting\"] %>");
+            }))
+            {
+                Assert.Equal("before", site.Send("/setting.aspx").Value);
+
+                WriteWebConfig(site.SitePath, "after");
+                string answer = null;
+                for (var watch = Stopwatch.StartNew(); answer != "after" && watch.Elapsed.TotalSeconds < 30; Thread.Sleep(500))
+                {
+                    try
+                    {
+                        answer = site.Send("/setting.aspx").Value;
+                    }
+                    catch (WebException)
+                    {
+                    }
+                }
+
+                Assert.Equal("after", answer);
             }
         }
 
@@ -74,6 +107,12 @@ namespace Sylara.WebServer.Tests
                 Assert.Equal("root index", site.Send("/", user: "user:password").Value);
                 Assert.True(site.Stop());
             }
+        }
+
+        private static void WriteWebConfig(string sitePath, string greeting)
+        {
+            File.WriteAllText(Path.Combine(sitePath, "web.config"), "<configuration><appSettings>" +
+                "<add key=\"greeting\" value=\"" + greeting + "\" /></appSettings></configuration>");
         }
     }
 
