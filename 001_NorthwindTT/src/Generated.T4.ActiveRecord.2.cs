@@ -27,7 +27,7 @@ namespace NorthwindTT{
 			if(!IsSchemaInitialized)
 			{
 				//Schema declaration
-				TableSchema.Table schema = new TableSchema.Table("Order Subtotals", TableType.Table, DataService.GetInstance("Northwind"));
+				TableSchema.Table schema = new TableSchema.Table("Order Subtotals", TableType.View, DataService.GetInstance("Northwind"));
 				// Columns are added in the order they are declared here, so a new column goes in
 				// at the point where it should appear in the list.
 				schema.Columns = new TableSchema.TableColumnCollection();
@@ -39,7 +39,7 @@ namespace NorthwindTT{
 				// types below.
 				colvarOrderID.DataType = DbType.Int32;
 				colvarOrderID.MaxLength = 0;
-				colvarOrderID.AutoIncrement = true;
+				colvarOrderID.AutoIncrement = false;
 				colvarOrderID.IsNullable = false;
 				// No column in this schema is flagged as a primary key, so anything that looks up
 				// a record by key has no key column to use.
@@ -55,7 +55,7 @@ namespace NorthwindTT{
 				// decimal places, for example 440.0000.
 				colvarSubtotal.DataType =DbType.Currency ;
 				colvarSubtotal.MaxLength = 0;
-				colvarSubtotal.AutoIncrement = true;
+				colvarSubtotal.AutoIncrement = false;
 				// Subtotal may be null, so code that reads it must handle a missing value as well
 				// as zero.
 				colvarSubtotal.IsNullable = true;
@@ -535,7 +535,7 @@ namespace NorthwindTT{
 			if(!IsSchemaInitialized)
 			{
 				//Schema declaration
-				TableSchema.Table schema = new TableSchema.Table("Customer and Suppliers by City", TableType.Table, DataService.GetInstance("Northwind"));
+				TableSchema.Table schema = new TableSchema.Table("Customer and Suppliers by City", TableType.View, DataService.GetInstance("Northwind"));
 				schema.Columns = new TableSchema.TableColumnCollection();
 				schema.SchemaName = "dbo";
 				//columns
@@ -545,7 +545,7 @@ namespace NorthwindTT{
 				// the column settings accept.
 				colvarCity.DataType = DbType.String;
 				colvarCity.MaxLength = 15;
-				colvarCity.AutoIncrement = true;
+				colvarCity.AutoIncrement = false;
 				// City and ContactName may be null. CompanyName and Relationship may not.
 				colvarCity.IsNullable = true;
 				colvarCity.IsPrimaryKey = false;
@@ -559,7 +559,7 @@ namespace NorthwindTT{
 				colvarCompanyName.DataType = DbType.String;
 				// CompanyName allows up to 40 characters, and ContactName (below) allows up to 30.
 				colvarCompanyName.MaxLength = 40;
-				colvarCompanyName.AutoIncrement = true;
+				colvarCompanyName.AutoIncrement = false;
 				colvarCompanyName.IsNullable = false;
 				colvarCompanyName.IsPrimaryKey = false;
 				colvarCompanyName.IsForeignKey = false;
@@ -571,7 +571,7 @@ namespace NorthwindTT{
 				colvarContactName.ColumnName = "ContactName";
 				colvarContactName.DataType = DbType.String;
 				colvarContactName.MaxLength = 30;
-				colvarContactName.AutoIncrement = true;
+				colvarContactName.AutoIncrement = false;
 				colvarContactName.IsNullable = true;
 				colvarContactName.IsPrimaryKey = false;
 				colvarContactName.IsForeignKey = false;
@@ -586,7 +586,7 @@ namespace NorthwindTT{
 				// type sent to the database.
 				colvarRelationship.DataType = DbType.AnsiString;
 				colvarRelationship.MaxLength = 9;
-				colvarRelationship.AutoIncrement = true;
+				colvarRelationship.AutoIncrement = false;
 				colvarRelationship.IsNullable = false;
 				colvarRelationship.IsPrimaryKey = false;
 				colvarRelationship.IsForeignKey = false;
@@ -1050,7 +1050,7 @@ namespace NorthwindTT{
 			if(!IsSchemaInitialized)
 			{
 				//Schema declaration
-				TableSchema.Table schema = new TableSchema.Table("Category Sales for 1997", TableType.Table, DataService.GetInstance("Northwind"));
+				TableSchema.Table schema = new TableSchema.Table("Category Sales for 1997", TableType.View, DataService.GetInstance("Northwind"));
 				schema.Columns = new TableSchema.TableColumnCollection();
 				schema.SchemaName = "dbo";
 				//columns
@@ -1059,7 +1059,7 @@ namespace NorthwindTT{
 				// CategoryName is a Unicode string of up to 15 characters, and it is not nullable.
 				colvarCategoryName.DataType = DbType.String;
 				colvarCategoryName.MaxLength = 15;
-				colvarCategoryName.AutoIncrement = true;
+				colvarCategoryName.AutoIncrement = false;
 				colvarCategoryName.IsNullable = false;
 				colvarCategoryName.IsPrimaryKey = false;
 				colvarCategoryName.IsForeignKey = false;
@@ -1073,7 +1073,7 @@ namespace NorthwindTT{
 				// are separate cases for callers.
 				colvarCategorySales.DataType =DbType.Currency ;
 				colvarCategorySales.MaxLength = 0;
-				colvarCategorySales.AutoIncrement = true;
+				colvarCategorySales.AutoIncrement = false;
 				colvarCategorySales.IsNullable = true;
 				colvarCategorySales.IsPrimaryKey = false;
 				colvarCategorySales.IsForeignKey = false;
@@ -1536,7 +1536,7 @@ namespace NorthwindTT{
 			if(!IsSchemaInitialized)
 			{
 				//Schema declaration
-				TableSchema.Table schema = new TableSchema.Table("Sales by Category", TableType.Table, DataService.GetInstance("Northwind"));
+				TableSchema.Table schema = new TableSchema.Table("Sales by Category", TableType.View, DataService.GetInstance("Northwind"));
 				schema.Columns = new TableSchema.TableColumnCollection();
 				schema.SchemaName = "dbo";
 				//columns
@@ -1546,7 +1546,7 @@ namespace NorthwindTT{
 				// fixed-size type.
 				colvarCategoryID.DataType = DbType.Int32;
 				colvarCategoryID.MaxLength = 0;
-				colvarCategoryID.AutoIncrement = true;
+				colvarCategoryID.AutoIncrement = false;
 				colvarCategoryID.IsNullable = false;
 				colvarCategoryID.IsPrimaryKey = false;
 				colvarCategoryID.IsForeignKey = false;
@@ -1560,7 +1560,7 @@ namespace NorthwindTT{
 				// CategoryName allows up to 15 characters and ProductName up to 40. Both are
 				// Unicode strings and neither may be null.
 				colvarCategoryName.MaxLength = 15;
-				colvarCategoryName.AutoIncrement = true;
+				colvarCategoryName.AutoIncrement = false;
 				colvarCategoryName.IsNullable = false;
 				colvarCategoryName.IsPrimaryKey = false;
 				colvarCategoryName.IsForeignKey = false;
@@ -1572,7 +1572,7 @@ namespace NorthwindTT{
 				colvarProductName.ColumnName = "ProductName";
 				colvarProductName.DataType = DbType.String;
 				colvarProductName.MaxLength = 40;
-				colvarProductName.AutoIncrement = true;
+				colvarProductName.AutoIncrement = false;
 				colvarProductName.IsNullable = false;
 				colvarProductName.IsPrimaryKey = false;
 				colvarProductName.IsForeignKey = false;
@@ -1585,7 +1585,7 @@ namespace NorthwindTT{
 				// ProductSales uses Currency, which maps to money, and it may be null.
 				colvarProductSales.DataType =DbType.Currency ;
 				colvarProductSales.MaxLength = 0;
-				colvarProductSales.AutoIncrement = true;
+				colvarProductSales.AutoIncrement = false;
 				colvarProductSales.IsNullable = true;
 				colvarProductSales.IsPrimaryKey = false;
 				colvarProductSales.IsForeignKey = false;

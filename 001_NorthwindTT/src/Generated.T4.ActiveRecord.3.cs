@@ -23,7 +23,7 @@ namespace NorthwindTT{
             // ShippedDate and Subtotal again.
             if (!IsSchemaInitialized) {
                 //Schema declaration
-                TableSchema.Table schema = new TableSchema.Table("Summary of Sales by Quarter", TableType.Table, DataService.GetInstance("Northwind"));
+                TableSchema.Table schema = new TableSchema.Table("Summary of Sales by Quarter", TableType.View, DataService.GetInstance("Northwind"));
                 // A fresh collection is set before any column is added, so the schema holds
                 // exactly the three columns declared below.
                 schema.Columns = new TableSchema.TableColumnCollection();
@@ -43,7 +43,7 @@ namespace NorthwindTT{
                 // MaxLength 0 is used for the number, date and money columns; only text columns
                 // carry a real length.
                 colvarOrderID.MaxLength = 0;
-                colvarOrderID.AutoIncrement = true;
+                colvarOrderID.AutoIncrement = false;
                 // OrderID is the one column here that must never be null; ShippedDate and Subtotal
                 // may be.
                 colvarOrderID.IsNullable = false;
@@ -57,7 +57,7 @@ namespace NorthwindTT{
                 // ShippedDate is nullable, so a row may carry no date at all.
                 colvarShippedDate.DataType = DbType.DateTime;
                 colvarShippedDate.MaxLength = 0;
-                colvarShippedDate.AutoIncrement = true;
+                colvarShippedDate.AutoIncrement = false;
                 colvarShippedDate.IsNullable = true;
                 colvarShippedDate.IsPrimaryKey = false;
                 colvarShippedDate.IsForeignKey = false;
@@ -69,7 +69,7 @@ namespace NorthwindTT{
                 // Subtotal is a Currency column and may be null.
                 colvarSubtotal.DataType = DbType.Currency;
                 colvarSubtotal.MaxLength = 0;
-                colvarSubtotal.AutoIncrement = true;
+                colvarSubtotal.AutoIncrement = false;
                 colvarSubtotal.IsNullable = true;
                 colvarSubtotal.IsPrimaryKey = false;
                 colvarSubtotal.IsForeignKey = false;
@@ -299,7 +299,7 @@ namespace NorthwindTT{
             // Without this guard each call would add the three columns again.
             if (!IsSchemaInitialized) {
                 //Schema declaration
-                TableSchema.Table schema = new TableSchema.Table("Summary of Sales by Year", TableType.Table, DataService.GetInstance("Northwind"));
+                TableSchema.Table schema = new TableSchema.Table("Summary of Sales by Year", TableType.View, DataService.GetInstance("Northwind"));
                 // A fresh collection is set first, so the schema holds only the columns added
                 // below.
                 schema.Columns = new TableSchema.TableColumnCollection();
@@ -316,7 +316,7 @@ namespace NorthwindTT{
                 colvarOrderID.ColumnName = "OrderID";
                 colvarOrderID.DataType = DbType.Int32;
                 colvarOrderID.MaxLength = 0;
-                colvarOrderID.AutoIncrement = true;
+                colvarOrderID.AutoIncrement = false;
                 // As in the quarterly summary, only OrderID must always have a value.
                 colvarOrderID.IsNullable = false;
                 colvarOrderID.IsPrimaryKey = false;
@@ -328,7 +328,7 @@ namespace NorthwindTT{
                 colvarShippedDate.ColumnName = "ShippedDate";
                 colvarShippedDate.DataType = DbType.DateTime;
                 colvarShippedDate.MaxLength = 0;
-                colvarShippedDate.AutoIncrement = true;
+                colvarShippedDate.AutoIncrement = false;
                 colvarShippedDate.IsNullable = true;
                 colvarShippedDate.IsPrimaryKey = false;
                 colvarShippedDate.IsForeignKey = false;
@@ -339,7 +339,7 @@ namespace NorthwindTT{
                 colvarSubtotal.ColumnName = "Subtotal";
                 colvarSubtotal.DataType = DbType.Currency;
                 colvarSubtotal.MaxLength = 0;
-                colvarSubtotal.AutoIncrement = true;
+                colvarSubtotal.AutoIncrement = false;
                 colvarSubtotal.IsNullable = true;
                 colvarSubtotal.IsPrimaryKey = false;
                 colvarSubtotal.IsForeignKey = false;
@@ -542,7 +542,7 @@ namespace NorthwindTT{
             // Without this guard each call would add the four columns again.
             if (!IsSchemaInitialized) {
                 //Schema declaration
-                TableSchema.Table schema = new TableSchema.Table("Sales Totals by Amount", TableType.Table, DataService.GetInstance("Northwind"));
+                TableSchema.Table schema = new TableSchema.Table("Sales Totals by Amount", TableType.View, DataService.GetInstance("Northwind"));
                 // A fresh collection is set first, so the schema holds only the four columns added
                 // below.
                 schema.Columns = new TableSchema.TableColumnCollection();
@@ -560,7 +560,7 @@ namespace NorthwindTT{
                 // CompanyName is the only text column and is limited to 40 characters; the other
                 // three use 0.
                 colvarCompanyName.MaxLength = 40;
-                colvarCompanyName.AutoIncrement = true;
+                colvarCompanyName.AutoIncrement = false;
                 // CompanyName and OrderID must always be present; SaleAmount and ShippedDate may
                 // be null.
                 colvarCompanyName.IsNullable = false;
@@ -573,7 +573,7 @@ namespace NorthwindTT{
                 colvarOrderID.ColumnName = "OrderID";
                 colvarOrderID.DataType = DbType.Int32;
                 colvarOrderID.MaxLength = 0;
-                colvarOrderID.AutoIncrement = true;
+                colvarOrderID.AutoIncrement = false;
                 colvarOrderID.IsNullable = false;
                 colvarOrderID.IsPrimaryKey = false;
                 colvarOrderID.IsForeignKey = false;
@@ -585,7 +585,7 @@ namespace NorthwindTT{
                 // SaleAmount is a Currency column and may be null.
                 colvarSaleAmount.DataType = DbType.Currency;
                 colvarSaleAmount.MaxLength = 0;
-                colvarSaleAmount.AutoIncrement = true;
+                colvarSaleAmount.AutoIncrement = false;
                 colvarSaleAmount.IsNullable = true;
                 colvarSaleAmount.IsPrimaryKey = false;
                 colvarSaleAmount.IsForeignKey = false;
@@ -596,7 +596,7 @@ namespace NorthwindTT{
                 colvarShippedDate.ColumnName = "ShippedDate";
                 colvarShippedDate.DataType = DbType.DateTime;
                 colvarShippedDate.MaxLength = 0;
-                colvarShippedDate.AutoIncrement = true;
+                colvarShippedDate.AutoIncrement = false;
                 colvarShippedDate.IsNullable = true;
                 colvarShippedDate.IsPrimaryKey = false;
                 colvarShippedDate.IsForeignKey = false;

@@ -22,7 +22,7 @@ namespace NorthwindTT
             {
                 // The table is bound to the "Northwind" data service and the "dbo" schema, so
                 // every record of this class reads and writes through that provider.
-                TableSchema.Table schema = new TableSchema.Table("Product Sales for 1997", TableType.Table, DataService.GetInstance("Northwind"));
+                TableSchema.Table schema = new TableSchema.Table("Product Sales for 1997", TableType.View, DataService.GetInstance("Northwind"));
                 schema.Columns = new TableSchema.TableColumnCollection();
                 schema.SchemaName = @"dbo";
                 //columns
@@ -34,7 +34,7 @@ namespace NorthwindTT
                 colvarCategoryName.DataType = DbType.String;
                 // CategoryName holds at most 15 characters and may not be null.
                 colvarCategoryName.MaxLength = 15;
-                colvarCategoryName.AutoIncrement = true;
+                colvarCategoryName.AutoIncrement = false;
                 colvarCategoryName.IsNullable = false;
                 colvarCategoryName.IsPrimaryKey = false;
                 colvarCategoryName.IsForeignKey = false;
@@ -47,7 +47,7 @@ namespace NorthwindTT
                 colvarProductName.DataType = DbType.String;
                 // ProductName holds at most 40 characters and may not be null.
                 colvarProductName.MaxLength = 40;
-                colvarProductName.AutoIncrement = true;
+                colvarProductName.AutoIncrement = false;
                 colvarProductName.IsNullable = false;
                 colvarProductName.IsPrimaryKey = false;
                 colvarProductName.IsForeignKey = false;
@@ -61,7 +61,7 @@ namespace NorthwindTT
                 // is 0 because a numeric column has no length limit.
                 colvarProductSales.DataType = DbType.Currency;
                 colvarProductSales.MaxLength = 0;
-                colvarProductSales.AutoIncrement = true;
+                colvarProductSales.AutoIncrement = false;
                 colvarProductSales.IsNullable = true;
                 colvarProductSales.IsPrimaryKey = false;
                 colvarProductSales.IsForeignKey = false;
@@ -365,7 +365,7 @@ namespace NorthwindTT
             if(!schemaInitialized) 
             {
                 // The table is bound to the "Northwind" data service and the "dbo" schema.
-                TableSchema.Table schema = new TableSchema.Table("Order Details Extended", TableType.Table, DataService.GetInstance("Northwind"));
+                TableSchema.Table schema = new TableSchema.Table("Order Details Extended", TableType.View, DataService.GetInstance("Northwind"));
                 schema.Columns = new TableSchema.TableColumnCollection();
                 schema.SchemaName = @"dbo";
                 //columns
@@ -377,7 +377,7 @@ namespace NorthwindTT
                 // Discount is a single-precision float and may not be null.
                 colvarDiscount.DataType = DbType.Single;
                 colvarDiscount.MaxLength = 0;
-                colvarDiscount.AutoIncrement = true;
+                colvarDiscount.AutoIncrement = false;
                 colvarDiscount.IsNullable = false;
                 colvarDiscount.IsPrimaryKey = false;
                 colvarDiscount.IsForeignKey = false;
@@ -391,7 +391,7 @@ namespace NorthwindTT
                 // hold a value.
                 colvarExtendedPrice.DataType = DbType.Currency;
                 colvarExtendedPrice.MaxLength = 0;
-                colvarExtendedPrice.AutoIncrement = true;
+                colvarExtendedPrice.AutoIncrement = false;
                 colvarExtendedPrice.IsNullable = true;
                 colvarExtendedPrice.IsPrimaryKey = false;
                 colvarExtendedPrice.IsForeignKey = false;
@@ -403,7 +403,7 @@ namespace NorthwindTT
                 colvarOrderID.ColumnName = "OrderID";
                 colvarOrderID.DataType = DbType.Int32;
                 colvarOrderID.MaxLength = 0;
-                colvarOrderID.AutoIncrement = true;
+                colvarOrderID.AutoIncrement = false;
                 colvarOrderID.IsNullable = false;
                 colvarOrderID.IsPrimaryKey = false;
                 colvarOrderID.IsForeignKey = false;
@@ -415,7 +415,7 @@ namespace NorthwindTT
                 colvarProductID.ColumnName = "ProductID";
                 colvarProductID.DataType = DbType.Int32;
                 colvarProductID.MaxLength = 0;
-                colvarProductID.AutoIncrement = true;
+                colvarProductID.AutoIncrement = false;
                 colvarProductID.IsNullable = false;
                 colvarProductID.IsPrimaryKey = false;
                 colvarProductID.IsForeignKey = false;
@@ -428,7 +428,7 @@ namespace NorthwindTT
                 colvarProductName.DataType = DbType.String;
                 // ProductName holds at most 40 characters, the same limit as in the other views.
                 colvarProductName.MaxLength = 40;
-                colvarProductName.AutoIncrement = true;
+                colvarProductName.AutoIncrement = false;
                 colvarProductName.IsNullable = false;
                 colvarProductName.IsPrimaryKey = false;
                 colvarProductName.IsForeignKey = false;
@@ -441,7 +441,7 @@ namespace NorthwindTT
                 // Quantity is a 16-bit integer, so it holds values from -32768 to 32767.
                 colvarQuantity.DataType = DbType.Int16;
                 colvarQuantity.MaxLength = 0;
-                colvarQuantity.AutoIncrement = true;
+                colvarQuantity.AutoIncrement = false;
                 colvarQuantity.IsNullable = false;
                 colvarQuantity.IsPrimaryKey = false;
                 colvarQuantity.IsForeignKey = false;
@@ -453,7 +453,7 @@ namespace NorthwindTT
                 colvarUnitPrice.ColumnName = "UnitPrice";
                 colvarUnitPrice.DataType = DbType.Currency;
                 colvarUnitPrice.MaxLength = 0;
-                colvarUnitPrice.AutoIncrement = true;
+                colvarUnitPrice.AutoIncrement = false;
                 colvarUnitPrice.IsNullable = false;
                 colvarUnitPrice.IsPrimaryKey = false;
                 colvarUnitPrice.IsForeignKey = false;
@@ -740,7 +740,7 @@ namespace NorthwindTT
             if(!schemaInitialized) 
             {
                 // The table is bound to the "Northwind" data service and the "dbo" schema.
-                TableSchema.Table schema = new TableSchema.Table("Products Above Average Price", TableType.Table, DataService.GetInstance("Northwind"));
+                TableSchema.Table schema = new TableSchema.Table("Products Above Average Price", TableType.View, DataService.GetInstance("Northwind"));
                 schema.Columns = new TableSchema.TableColumnCollection();
                 schema.SchemaName = @"dbo";
                 //columns
@@ -750,7 +750,7 @@ namespace NorthwindTT
                 colvarProductName.DataType = DbType.String;
                 // ProductName holds at most 40 characters and may not be null.
                 colvarProductName.MaxLength = 40;
-                colvarProductName.AutoIncrement = true;
+                colvarProductName.AutoIncrement = false;
                 colvarProductName.IsNullable = false;
                 colvarProductName.IsPrimaryKey = false;
                 colvarProductName.IsForeignKey = false;
@@ -764,7 +764,7 @@ namespace NorthwindTT
                 // Extended.
                 colvarUnitPrice.DataType = DbType.Currency;
                 colvarUnitPrice.MaxLength = 0;
-                colvarUnitPrice.AutoIncrement = true;
+                colvarUnitPrice.AutoIncrement = false;
                 colvarUnitPrice.IsNullable = true;
                 colvarUnitPrice.IsPrimaryKey = false;
                 colvarUnitPrice.IsForeignKey = false;
@@ -1049,7 +1049,7 @@ namespace NorthwindTT
             bool schemaInitialized = IsSchemaInitialized;
             if(!schemaInitialized) 
             {
-                TableSchema.Table schema = new TableSchema.Table("Products by Category", TableType.Table, DataService.GetInstance("Northwind"));
+                TableSchema.Table schema = new TableSchema.Table("Products by Category", TableType.View, DataService.GetInstance("Northwind"));
                 schema.Columns = new TableSchema.TableColumnCollection();
                 schema.SchemaName = @"dbo";
                 //columns
@@ -1058,7 +1058,7 @@ namespace NorthwindTT
                 colvarCategoryName.ColumnName = "CategoryName";
                 colvarCategoryName.DataType = DbType.String;
                 colvarCategoryName.MaxLength = 15;
-                colvarCategoryName.AutoIncrement = true;
+                colvarCategoryName.AutoIncrement = false;
                 colvarCategoryName.IsNullable = false;
                 colvarCategoryName.IsPrimaryKey = false;
                 colvarCategoryName.IsForeignKey = false;
@@ -1070,7 +1070,7 @@ namespace NorthwindTT
                 colvarDiscontinued.ColumnName = "Discontinued";
                 colvarDiscontinued.DataType = DbType.Boolean;
                 colvarDiscontinued.MaxLength = 0;
-                colvarDiscontinued.AutoIncrement = true;
+                colvarDiscontinued.AutoIncrement = false;
                 colvarDiscontinued.IsNullable = false;
                 colvarDiscontinued.IsPrimaryKey = false;
                 colvarDiscontinued.IsForeignKey = false;
@@ -1082,7 +1082,7 @@ namespace NorthwindTT
                 colvarProductName.ColumnName = "ProductName";
                 colvarProductName.DataType = DbType.String;
                 colvarProductName.MaxLength = 40;
-                colvarProductName.AutoIncrement = true;
+                colvarProductName.AutoIncrement = false;
                 colvarProductName.IsNullable = false;
                 colvarProductName.IsPrimaryKey = false;
                 colvarProductName.IsForeignKey = false;
@@ -1094,7 +1094,7 @@ namespace NorthwindTT
                 colvarQuantityPerUnit.ColumnName = "QuantityPerUnit";
                 colvarQuantityPerUnit.DataType = DbType.String;
                 colvarQuantityPerUnit.MaxLength = 20;
-                colvarQuantityPerUnit.AutoIncrement = true;
+                colvarQuantityPerUnit.AutoIncrement = false;
                 colvarQuantityPerUnit.IsNullable = true;
                 colvarQuantityPerUnit.IsPrimaryKey = false;
                 colvarQuantityPerUnit.IsForeignKey = false;
@@ -1106,7 +1106,7 @@ namespace NorthwindTT
                 colvarUnitsInStock.ColumnName = "UnitsInStock";
                 colvarUnitsInStock.DataType = DbType.Int16;
                 colvarUnitsInStock.MaxLength = 0;
-                colvarUnitsInStock.AutoIncrement = true;
+                colvarUnitsInStock.AutoIncrement = false;
                 colvarUnitsInStock.IsNullable = true;
                 colvarUnitsInStock.IsPrimaryKey = false;
                 colvarUnitsInStock.IsForeignKey = false;

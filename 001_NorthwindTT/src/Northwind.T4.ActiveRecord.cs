@@ -45,10 +45,10 @@ namespace NorthwindTT {
         // The limit is 5 characters, so a longer value breaks the length rule that
         // LengthExceptionMessage reports.
         colvarCustomerID.MaxLength = 5;
-        colvarCustomerID.AutoIncrement = true;
+        colvarCustomerID.AutoIncrement = false;
         // A null value here breaks the rule reported by NullExceptionMessage.
         colvarCustomerID.IsNullable = false;
-        colvarCustomerID.IsPrimaryKey = false;
+        colvarCustomerID.IsPrimaryKey = true;
         colvarCustomerID.IsForeignKey = false;
         colvarCustomerID.IsReadOnly = false;
         
@@ -59,9 +59,9 @@ namespace NorthwindTT {
         colvarCustomerTypeID.DataType = DbType.String;
         // The limit is 10 characters, twice the size of CustomerID.
         colvarCustomerTypeID.MaxLength = 10;
-        colvarCustomerTypeID.AutoIncrement = true;
+        colvarCustomerTypeID.AutoIncrement = false;
         colvarCustomerTypeID.IsNullable = false;
-        colvarCustomerTypeID.IsPrimaryKey = false;
+        colvarCustomerTypeID.IsPrimaryKey = true;
         colvarCustomerTypeID.IsForeignKey = false;
         colvarCustomerTypeID.IsReadOnly = false;
         

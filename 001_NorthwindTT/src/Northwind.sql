@@ -2,19 +2,20 @@
 -- SQL Server; the views are plain tables here). Declared types read back through Mono.Data.Sqlite
 -- as the records' DbTypes: NVARCHAR String, VARCHAR AnsiString, INT Int32, SMALLINT Int16,
 -- MONEY Currency (decimal), REAL Single, BIT Boolean, DATETIME DateTime, UNIQUEIDENTIFIER Guid,
--- VARBINARY Binary.
+-- VARBINARY Binary. The keys and the Freight default are Northwind's.
 
 CREATE TABLE [CustomerCustomerDemo] (
     [CustomerID] NCHAR(5) NOT NULL,
-    [CustomerTypeID] NCHAR(10) NOT NULL
+    [CustomerTypeID] NCHAR(10) NOT NULL,
+    PRIMARY KEY ([CustomerID], [CustomerTypeID])
 );
 
 CREATE TABLE [Orders] (
     [CustomerID] NCHAR(5),
     [EmployeeID] INT,
-    [Freight] MONEY,
+    [Freight] MONEY DEFAULT 0,
     [OrderDate] DATETIME,
-    [OrderID] INT NOT NULL,
+    [OrderID] INT NOT NULL PRIMARY KEY,
     [RequiredDate] DATETIME,
     [ShipAddress] NVARCHAR(60),
     [ShipCity] NVARCHAR(15),
@@ -29,7 +30,7 @@ CREATE TABLE [Orders] (
 CREATE TABLE [Products] (
     [CategoryID] INT,
     [Discontinued] BIT NOT NULL,
-    [ProductID] INT NOT NULL,
+    [ProductID] INT NOT NULL PRIMARY KEY,
     [ProductName] NVARCHAR(40) NOT NULL,
     [QuantityPerUnit] NVARCHAR(20),
     [ReorderLevel] SMALLINT,
@@ -42,12 +43,12 @@ CREATE TABLE [Products] (
 CREATE TABLE [Territories] (
     [RegionID] INT NOT NULL,
     [TerritoryDescription] NCHAR(50) NOT NULL,
-    [TerritoryID] NVARCHAR(20) NOT NULL
+    [TerritoryID] NVARCHAR(20) NOT NULL PRIMARY KEY
 );
 
 CREATE TABLE [sysdiagrams] (
     [definition] VARBINARY,
-    [diagram_id] INT NOT NULL,
+    [diagram_id] INT NOT NULL PRIMARY KEY,
     [name] NVARCHAR(128) NOT NULL,
     [principal_id] INT NOT NULL,
     [version] INT

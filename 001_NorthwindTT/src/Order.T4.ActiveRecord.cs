@@ -43,7 +43,7 @@ namespace NorthwindTT {
         // Same 5-character limit as CustomerID in CustomerCustomerDemo, so values copied between
         // the two fit either column.
         colvarCustomerID.MaxLength = 5;
-        colvarCustomerID.AutoIncrement = true;
+        colvarCustomerID.AutoIncrement = false;
         // Unlike the link table, an order's CustomerID may be null.
         colvarCustomerID.IsNullable = true;
         colvarCustomerID.IsPrimaryKey = false;
@@ -58,7 +58,7 @@ namespace NorthwindTT {
         // hold null.
         colvarEmployeeID.DataType = DbType.Int32;
         colvarEmployeeID.MaxLength = 0;
-        colvarEmployeeID.AutoIncrement = true;
+        colvarEmployeeID.AutoIncrement = false;
         colvarEmployeeID.IsNullable = true;
         colvarEmployeeID.IsPrimaryKey = false;
         colvarEmployeeID.IsForeignKey = false;
@@ -72,7 +72,7 @@ namespace NorthwindTT {
         // example 32.38 stays 32.38.
         colvarFreight.DataType = DbType.Currency;
         colvarFreight.MaxLength = 0;
-        colvarFreight.AutoIncrement = true;
+        colvarFreight.AutoIncrement = false;
         colvarFreight.IsNullable = true;
         colvarFreight.IsPrimaryKey = false;
         colvarFreight.IsForeignKey = false;
@@ -86,7 +86,7 @@ namespace NorthwindTT {
         // values. An order not yet shipped can leave ShippedDate null.
         colvarOrderDate.DataType = DbType.DateTime;
         colvarOrderDate.MaxLength = 0;
-        colvarOrderDate.AutoIncrement = true;
+        colvarOrderDate.AutoIncrement = false;
         colvarOrderDate.IsNullable = true;
         colvarOrderDate.IsPrimaryKey = false;
         colvarOrderDate.IsForeignKey = false;
@@ -101,7 +101,7 @@ namespace NorthwindTT {
         colvarOrderID.MaxLength = 0;
         colvarOrderID.AutoIncrement = true;
         colvarOrderID.IsNullable = false;
-        colvarOrderID.IsPrimaryKey = false;
+        colvarOrderID.IsPrimaryKey = true;
         colvarOrderID.IsForeignKey = false;
         colvarOrderID.IsReadOnly = false;
         
@@ -111,7 +111,7 @@ namespace NorthwindTT {
         colvarRequiredDate.ColumnName = "RequiredDate";
         colvarRequiredDate.DataType = DbType.DateTime;
         colvarRequiredDate.MaxLength = 0;
-        colvarRequiredDate.AutoIncrement = true;
+        colvarRequiredDate.AutoIncrement = false;
         colvarRequiredDate.IsNullable = true;
         colvarRequiredDate.IsPrimaryKey = false;
         colvarRequiredDate.IsForeignKey = false;
@@ -126,7 +126,7 @@ namespace NorthwindTT {
         // ShipCountry 15 each, and ShipPostalCode 10. Values longer than these break the length
         // rule.
         colvarShipAddress.MaxLength = 60;
-        colvarShipAddress.AutoIncrement = true;
+        colvarShipAddress.AutoIncrement = false;
         colvarShipAddress.IsNullable = true;
         colvarShipAddress.IsPrimaryKey = false;
         colvarShipAddress.IsForeignKey = false;
@@ -139,7 +139,7 @@ namespace NorthwindTT {
         colvarShipCity.DataType = DbType.String;
         // City, country and region share the 15-character limit.
         colvarShipCity.MaxLength = 15;
-        colvarShipCity.AutoIncrement = true;
+        colvarShipCity.AutoIncrement = false;
         colvarShipCity.IsNullable = true;
         colvarShipCity.IsPrimaryKey = false;
         colvarShipCity.IsForeignKey = false;
@@ -151,7 +151,7 @@ namespace NorthwindTT {
         colvarShipCountry.ColumnName = "ShipCountry";
         colvarShipCountry.DataType = DbType.String;
         colvarShipCountry.MaxLength = 15;
-        colvarShipCountry.AutoIncrement = true;
+        colvarShipCountry.AutoIncrement = false;
         colvarShipCountry.IsNullable = true;
         colvarShipCountry.IsPrimaryKey = false;
         colvarShipCountry.IsForeignKey = false;
@@ -164,7 +164,7 @@ namespace NorthwindTT {
         colvarShipName.DataType = DbType.String;
         // Ship names may be up to 40 characters.
         colvarShipName.MaxLength = 40;
-        colvarShipName.AutoIncrement = true;
+        colvarShipName.AutoIncrement = false;
         colvarShipName.IsNullable = true;
         colvarShipName.IsPrimaryKey = false;
         colvarShipName.IsForeignKey = false;
@@ -176,7 +176,7 @@ namespace NorthwindTT {
         colvarShippedDate.ColumnName = "ShippedDate";
         colvarShippedDate.DataType = DbType.DateTime;
         colvarShippedDate.MaxLength = 0;
-        colvarShippedDate.AutoIncrement = true;
+        colvarShippedDate.AutoIncrement = false;
         colvarShippedDate.IsNullable = true;
         colvarShippedDate.IsPrimaryKey = false;
         colvarShippedDate.IsForeignKey = false;
@@ -190,7 +190,7 @@ namespace NorthwindTT {
         // Postal codes are stored as strings of up to 10 characters, so formats with letters or
         // dashes fit.
         colvarShipPostalCode.MaxLength = 10;
-        colvarShipPostalCode.AutoIncrement = true;
+        colvarShipPostalCode.AutoIncrement = false;
         colvarShipPostalCode.IsNullable = true;
         colvarShipPostalCode.IsPrimaryKey = false;
         colvarShipPostalCode.IsForeignKey = false;
@@ -202,7 +202,7 @@ namespace NorthwindTT {
         colvarShipRegion.ColumnName = "ShipRegion";
         colvarShipRegion.DataType = DbType.String;
         colvarShipRegion.MaxLength = 15;
-        colvarShipRegion.AutoIncrement = true;
+        colvarShipRegion.AutoIncrement = false;
         colvarShipRegion.IsNullable = true;
         colvarShipRegion.IsPrimaryKey = false;
         colvarShipRegion.IsForeignKey = false;
@@ -215,7 +215,7 @@ namespace NorthwindTT {
         // ShipVia is a nullable Int32 with no length limit.
         colvarShipVia.DataType = DbType.Int32;
         colvarShipVia.MaxLength = 0;
-        colvarShipVia.AutoIncrement = true;
+        colvarShipVia.AutoIncrement = false;
         colvarShipVia.IsNullable = true;
         colvarShipVia.IsPrimaryKey = false;
         colvarShipVia.IsForeignKey = false;

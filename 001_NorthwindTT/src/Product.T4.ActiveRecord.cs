@@ -38,7 +38,7 @@ namespace NorthwindTT {
         colvarCategoryID.ColumnName = "CategoryID";
         colvarCategoryID.DataType = DbType.Int32;
         colvarCategoryID.MaxLength = 0;
-        colvarCategoryID.AutoIncrement = true;
+        colvarCategoryID.AutoIncrement = false;
         colvarCategoryID.IsNullable = true;
         colvarCategoryID.IsPrimaryKey = false;
         colvarCategoryID.IsForeignKey = false;
@@ -50,7 +50,7 @@ namespace NorthwindTT {
         colvarDiscontinued.ColumnName = "Discontinued";
         colvarDiscontinued.DataType = DbType.Boolean;
         colvarDiscontinued.MaxLength = 0;
-        colvarDiscontinued.AutoIncrement = true;
+        colvarDiscontinued.AutoIncrement = false;
         colvarDiscontinued.IsNullable = false;
         colvarDiscontinued.IsPrimaryKey = false;
         colvarDiscontinued.IsForeignKey = false;
@@ -64,7 +64,7 @@ namespace NorthwindTT {
         colvarProductID.MaxLength = 0;
         colvarProductID.AutoIncrement = true;
         colvarProductID.IsNullable = false;
-        colvarProductID.IsPrimaryKey = false;
+        colvarProductID.IsPrimaryKey = true;
         colvarProductID.IsForeignKey = false;
         colvarProductID.IsReadOnly = false;
         
@@ -74,7 +74,7 @@ namespace NorthwindTT {
         colvarProductName.ColumnName = "ProductName";
         colvarProductName.DataType = DbType.String;
         colvarProductName.MaxLength = 40;
-        colvarProductName.AutoIncrement = true;
+        colvarProductName.AutoIncrement = false;
         colvarProductName.IsNullable = false;
         colvarProductName.IsPrimaryKey = false;
         colvarProductName.IsForeignKey = false;
@@ -86,7 +86,7 @@ namespace NorthwindTT {
         colvarQuantityPerUnit.ColumnName = "QuantityPerUnit";
         colvarQuantityPerUnit.DataType = DbType.String;
         colvarQuantityPerUnit.MaxLength = 20;
-        colvarQuantityPerUnit.AutoIncrement = true;
+        colvarQuantityPerUnit.AutoIncrement = false;
         colvarQuantityPerUnit.IsNullable = true;
         colvarQuantityPerUnit.IsPrimaryKey = false;
         colvarQuantityPerUnit.IsForeignKey = false;
@@ -98,7 +98,7 @@ namespace NorthwindTT {
         colvarReorderLevel.ColumnName = "ReorderLevel";
         colvarReorderLevel.DataType = DbType.Int16;
         colvarReorderLevel.MaxLength = 0;
-        colvarReorderLevel.AutoIncrement = true;
+        colvarReorderLevel.AutoIncrement = false;
         colvarReorderLevel.IsNullable = true;
         colvarReorderLevel.IsPrimaryKey = false;
         colvarReorderLevel.IsForeignKey = false;
@@ -110,7 +110,7 @@ namespace NorthwindTT {
         colvarSupplierID.ColumnName = "SupplierID";
         colvarSupplierID.DataType = DbType.Int32;
         colvarSupplierID.MaxLength = 0;
-        colvarSupplierID.AutoIncrement = true;
+        colvarSupplierID.AutoIncrement = false;
         colvarSupplierID.IsNullable = true;
         colvarSupplierID.IsPrimaryKey = false;
         colvarSupplierID.IsForeignKey = false;
@@ -122,7 +122,7 @@ namespace NorthwindTT {
         colvarUnitPrice.ColumnName = "UnitPrice";
         colvarUnitPrice.DataType = DbType.Currency;
         colvarUnitPrice.MaxLength = 0;
-        colvarUnitPrice.AutoIncrement = true;
+        colvarUnitPrice.AutoIncrement = false;
         colvarUnitPrice.IsNullable = true;
         colvarUnitPrice.IsPrimaryKey = false;
         colvarUnitPrice.IsForeignKey = false;
@@ -134,7 +134,7 @@ namespace NorthwindTT {
         colvarUnitsInStock.ColumnName = "UnitsInStock";
         colvarUnitsInStock.DataType = DbType.Int16;
         colvarUnitsInStock.MaxLength = 0;
-        colvarUnitsInStock.AutoIncrement = true;
+        colvarUnitsInStock.AutoIncrement = false;
         colvarUnitsInStock.IsNullable = true;
         colvarUnitsInStock.IsPrimaryKey = false;
         colvarUnitsInStock.IsForeignKey = false;
@@ -146,7 +146,7 @@ namespace NorthwindTT {
         colvarUnitsOnOrder.ColumnName = "UnitsOnOrder";
         colvarUnitsOnOrder.DataType = DbType.Int16;
         colvarUnitsOnOrder.MaxLength = 0;
-        colvarUnitsOnOrder.AutoIncrement = true;
+        colvarUnitsOnOrder.AutoIncrement = false;
         colvarUnitsOnOrder.IsNullable = true;
         colvarUnitsOnOrder.IsPrimaryKey = false;
         colvarUnitsOnOrder.IsForeignKey = false;

@@ -28,7 +28,7 @@ namespace NorthwindTT {
                         // -1 is the unbounded length marker for this binary column, so length
                         // checks do not cap the stored diagram bytes.
                         colvarDefinition.MaxLength = -1;
-                        colvarDefinition.AutoIncrement = true;
+                        colvarDefinition.AutoIncrement = false;
                         colvarDefinition.IsNullable = true;
                         colvarDefinition.IsPrimaryKey = false;
                         colvarDefinition.IsForeignKey = false;
@@ -44,7 +44,7 @@ namespace NorthwindTT {
                         colvarDiagramId.MaxLength = 0;
                         colvarDiagramId.AutoIncrement = true;
                         colvarDiagramId.IsNullable = false;
-                        colvarDiagramId.IsPrimaryKey = false;
+                        colvarDiagramId.IsPrimaryKey = true;
                         colvarDiagramId.IsForeignKey = false;
                         colvarDiagramId.IsReadOnly = false;
                         schema.Columns.Add(colvarDiagramId);
@@ -56,7 +56,7 @@ namespace NorthwindTT {
                         // 128 is the character cap on the name column. The length message from the
                         // base reports values longer than this.
                         colvarName.MaxLength = 128;
-                        colvarName.AutoIncrement = true;
+                        colvarName.AutoIncrement = false;
                         // The name must be set before saving. The nullable flag marks a null name
                         // as a validation error.
                         colvarName.IsNullable = false;
@@ -70,7 +70,7 @@ namespace NorthwindTT {
                         colvarPrincipalId.ColumnName = @"principal_id";
                         colvarPrincipalId.DataType = global::System.Data.DbType.Int32;
                         colvarPrincipalId.MaxLength = 0;
-                        colvarPrincipalId.AutoIncrement = true;
+                        colvarPrincipalId.AutoIncrement = false;
                         colvarPrincipalId.IsNullable = false;
                         colvarPrincipalId.IsPrimaryKey = false;
                         colvarPrincipalId.IsForeignKey = false;
@@ -82,7 +82,7 @@ namespace NorthwindTT {
                         colvarVersion.ColumnName = @"version";
                         colvarVersion.DataType = global::System.Data.DbType.Int32;
                         colvarVersion.MaxLength = 0;
-                        colvarVersion.AutoIncrement = true;
+                        colvarVersion.AutoIncrement = false;
                         colvarVersion.IsNullable = true;
                         colvarVersion.IsPrimaryKey = false;
                         colvarVersion.IsForeignKey = false;

@@ -45,7 +45,7 @@ namespace NorthwindTT {
         colvarRegionID.DataType = DbType.Int32;
         // Zero is used for every non-string column in these schemas.
         colvarRegionID.MaxLength = 0;
-        colvarRegionID.AutoIncrement = true;
+        colvarRegionID.AutoIncrement = false;
         colvarRegionID.IsNullable = false;
         colvarRegionID.IsPrimaryKey = false;
         colvarRegionID.IsForeignKey = false;
@@ -58,7 +58,7 @@ namespace NorthwindTT {
         colvarTerritoryDescription.DataType = DbType.String;
         // Descriptions may be up to 50 characters. Longer values break the length rule.
         colvarTerritoryDescription.MaxLength = 50;
-        colvarTerritoryDescription.AutoIncrement = true;
+        colvarTerritoryDescription.AutoIncrement = false;
         // Both the description and RegionID must be set before a save passes the null rule.
         colvarTerritoryDescription.IsNullable = false;
         colvarTerritoryDescription.IsPrimaryKey = false;
@@ -73,9 +73,9 @@ namespace NorthwindTT {
         // TerritoryID is a string of up to 20 characters, not a number, so values such as leading
         // zeros are kept as text.
         colvarTerritoryID.MaxLength = 20;
-        colvarTerritoryID.AutoIncrement = true;
+        colvarTerritoryID.AutoIncrement = false;
         colvarTerritoryID.IsNullable = false;
-        colvarTerritoryID.IsPrimaryKey = false;
+        colvarTerritoryID.IsPrimaryKey = true;
         colvarTerritoryID.IsForeignKey = false;
         colvarTerritoryID.IsReadOnly = false;
         

@@ -46,7 +46,7 @@ namespace NorthwindTT {
                         // BuffTop holds at most 50 characters. Longer values are reported through
                         // the base length message.
                         colvarBuffTop.MaxLength = 50;
-                        colvarBuffTop.AutoIncrement = true;
+                        colvarBuffTop.AutoIncrement = false;
                         // A null BuffTop fails validation, because the column is marked as not
                         // nullable.
                         colvarBuffTop.IsNullable = false;
@@ -63,7 +63,7 @@ namespace NorthwindTT {
                         colvarThingId.DataType = global::System.Data.DbType.Guid;
                         // 0 means no length limit for a fixed-size Guid.
                         colvarThingId.MaxLength = 0;
-                        colvarThingId.AutoIncrement = true;
+                        colvarThingId.AutoIncrement = false;
                         colvarThingId.IsNullable = false;
                         colvarThingId.IsPrimaryKey = false;
                         colvarThingId.IsForeignKey = false;

@@ -56,12 +56,18 @@ namespace NorthwindTT.Tests
                 }
 
                 var notNull = new List<string>();
+                var keys = new List<string>();
                 QueryCommand tableInfo = new QueryCommand("PRAGMA table_info([" + schema.Name + "])", DataService.GetInstance("Northwind"));
                 using (IDataReader reader = DataService.GetReader(tableInfo))
                     while (reader.Read())
+                    {
                         if (Convert.ToInt32(reader["notnull"]) == 1)
                             notNull.Add((string)reader["name"]);
+                        if (Convert.ToInt32(reader["pk"]) > 0)
+                            keys.Add((string)reader["name"]);
+                    }
                 Assert.Equal(schema.Columns.Where(c => !c.IsNullable).Select(c => c.ColumnName), notNull);
+                Assert.Equal(schema.Columns.Where(c => c.IsPrimaryKey).Select(c => c.ColumnName), keys);
             }
         }
 
@@ -88,6 +94,13 @@ namespace NorthwindTT.Tests
             Assert.Null(record.GetColumnValue("EmployeeID"));
             Assert.Null(record.GetColumnValue<int?>("ShipVia"));
             Assert.Equal(32, record.GetColumnValue<int>("Freight"));
+            Assert.Equal(1, record.GetPrimaryKeyValue());
+
+            // Freight has a default of 0; a null freight is written as null all the same
+            IActiveRecord noFreight = NewOrder(10);
+            noFreight.SetColumnValue("Freight", null);
+            noFreight.Save();
+            Assert.Null(Database.Load<Order>("OrderID", 10).GetColumnValue("Freight"));
         }
 
         [Fact]
@@ -97,16 +110,21 @@ namespace NorthwindTT.Tests
             NewOrder(3).Save();
 
             IActiveRecord loaded = Database.Load<Order>("OrderID", 2);
+            IActiveRecord sameRow = Database.Load<Order>("OrderID", 2);
             loaded.SetColumnValue("ShipCity", "Lyon");
             Assert.True(loaded.IsDirty);
             loaded.Save();
             Assert.False(loaded.IsDirty);
             loaded.SetColumnValue("ShipName", "Hanari Carnes");
             loaded.Save();
+            // the other copy, loaded before those saves, still finds the row by its key
+            sameRow.SetColumnValue("ShipVia", 3);
+            sameRow.Save();
 
             IRecordBase again = Database.Load<Order>("OrderID", 2);
             Assert.Equal("Lyon", again.GetColumnValue("ShipCity"));
             Assert.Equal("Hanari Carnes", again.GetColumnValue("ShipName"));
+            Assert.Equal(3, again.GetColumnValue("ShipVia"));
             IRecordBase other = Database.Load<Order>("OrderID", 3);
             Assert.Equal("Reims", other.GetColumnValue("ShipCity"));
             Assert.Null(other.GetColumnValue("ShipName"));

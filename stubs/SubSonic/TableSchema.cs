@@ -11,7 +11,8 @@ namespace SubSonic
     /// </summary>
     public enum TableType
     {
-        Table
+        Table,
+        View
     }
 
     /// <summary>
