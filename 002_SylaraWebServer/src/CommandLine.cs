@@ -25,7 +25,7 @@ namespace Sylara.WebServer
 
             for (int i = 0; i < args.Length; i++)
             {
-                var c = args[i][0];
+                var c = args[i].Length > 0 ? args[i][0] : '\0';
 
                 if (c == '/' || c == '-')
                 {

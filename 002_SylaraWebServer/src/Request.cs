@@ -177,7 +177,19 @@ namespace Sylara.WebServer
         /// <param name="value">Header value.</param>
         public override void SendKnownResponseHeader(int index, string value)
         {
-            this.context.Response.Headers[HttpWorkerRequest.GetKnownResponseHeaderName(index)] = value;
+            // the listener takes these restricted headers through its properties only
+            switch (index)
+            {
+                case HttpWorkerRequest.HeaderContentLength:
+                    this.context.Response.ContentLength64 = long.Parse(value, CultureInfo.InvariantCulture);
+                    break;
+                case HttpWorkerRequest.HeaderTransferEncoding:
+                    this.context.Response.SendChunked = value.Equals("chunked", StringComparison.OrdinalIgnoreCase);
+                    break;
+                default:
+                    this.context.Response.Headers[HttpWorkerRequest.GetKnownResponseHeaderName(index)] = value;
+                    break;
+            }
         }
 
         /// <summary>
@@ -238,7 +250,7 @@ namespace Sylara.WebServer
         public override void SendResponseFromFile(string filename, long offset, long length)
         {
             var data = File.ReadAllBytes(filename);
-            context.Response.OutputStream.Write(data, 0, data.Length);
+            context.Response.OutputStream.Write(data, (int)offset, (int)length);
         }
 
         /// <summary>
@@ -343,7 +355,10 @@ namespace Sylara.WebServer
                 case "HTTPS":
                     return context.Request.IsSecureConnection ? "on" : "off";
                 case "HTTP_USER_AGENT":
-                    return context.Request.Headers["UserAgent"];
+                    return context.Request.Headers["User-Agent"];
+                case "GATEWAY_INTERFACE":
+                    // the listener frames the response body, so ASP.NET must not chunk it as well
+                    return "CGI/1.1";
             }
 
             return null;
@@ -382,7 +397,7 @@ namespace Sylara.WebServer
                 string dp = GetFilePathTranslated(path);
                 foreach (string df in this.defaultDocuments)
                 {
-                    string dpath = dp + df;
+                    string dpath = Path.Combine(dp, df);
                     if (File.Exists(dpath))
                     {
                         string result = path + df;

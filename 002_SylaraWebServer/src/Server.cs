@@ -240,6 +240,8 @@ namespace Sylara.WebServer
                     RemoveWebServer();
                 }
             }
+            else
+                RemoveWebServer();
         }
 
         private void CreateWebServer()

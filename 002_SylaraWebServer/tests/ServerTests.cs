@@ -33,6 +33,38 @@ namespace Sylara.WebServer.Tests
         }
 
         [Fact]
+        public void DefaultDocumentIsFoundUnderAPhysicalPathWithoutTrailingSeparator()
+        {
+            var listener = new HttpListener();
+            string url = "http://localhost:" + SiteServer.FreePort() + "/";
+            listener.Prefixes.Add(url);
+            listener.Start();
+            var client = new WebClient();
+            client.DownloadStringAsync(new System.Uri(url));
+            var context = listener.GetContext();
+
+            var request = new Request(context, "/", site.SitePath.TrimEnd(Path.DirectorySeparatorChar), new[] { "index.html" }, new string[0]);
+            Assert.Equal("/index.html", request.GetFilePath());
+            listener.Abort();
+        }
+
+        [Fact]
+        public void BufferedAnswerCarriesItsLengthUnchunked()
+        {
+            using (var response = (HttpWebResponse)WebRequest.Create(site.Server.RootUrl + "index.html").GetResponse())
+            {
+                Assert.Equal(10, response.ContentLength);
+                Assert.Null(response.Headers["Transfer-Encoding"]);
+            }
+        }
+
+        [Fact]
+        public void FlushedPageAndPartOfAFileAnswerTheirBytesOnly()
+        {
+            Assert.Equal("a45678", site.Send("/part.aspx").Value);
+        }
+
+        [Fact]
         public void FileUnderRestrictedFolderIsForbidden()
         {
             Assert.Equal(403, site.Send("/App_Data/secret.txt").Key);

@@ -34,6 +34,9 @@ namespace Sylara.WebServer.Tests
             Write("App_Data/secret.txt", "secret");
             Write("page.aspx", "<%@ Page Language=\"C#\" %>q=<%= Request.QueryString[\"q\"] %>;" +
                 "f=<%= Request.Form[\"f\"] %>;pi=<%= Request.PathInfo %>");
+            Write("data.txt", "0123456789");
+            Write("part.aspx", "<%@ Page Language=\"C#\" %><% Response.Write(\"a\"); Response.Flush(); " +
+                "Response.TransmitFile(Server.MapPath(\"data.txt\"), 4, 5); %>");
             if (prepareSite != null)
                 prepareSite(SitePath);
 
@@ -126,7 +129,7 @@ namespace Sylara.WebServer.Tests
             }
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
