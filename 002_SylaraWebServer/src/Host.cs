@@ -64,17 +64,17 @@ namespace Sylara.WebServer
         /// </summary>
         /// <param name="prefix">Web address to listen (typically "localhost", or "*" for all network interfaces).</param>
         /// <param name="port">TCP/IP port to listen.</param>
-        /// <param name="virtualPath">Virtual path to serve. Typically "/".</param>
-        /// <param name="physicalPath">Physical path ton serve (i.e., a directory on a disk).</param>
+        /// <param name="requireAuthentication">Whether Basic authentication is required.</param>
         /// <param name="defaultDocuments">Files that server will look for if no file name is specified in the path.</param>
         /// <param name="restrictedDirs">Directories that must not be published.</param>
-        public void Configure(string thisPrefix, int thisPort, bool thisRequireAuthentication,
-            string[] thisDefaultDocuments, string[] thisRestrictedDirs, IServer thisServedr)
+        /// <param name="server">Reverse communication interface.</param>
+        public void Configure(string prefix, int port, bool requireAuthentication,
+            string[] defaultDocuments, string[] restrictedDirs, IServer server)
         {
             AppDomain.CurrentDomain.DomainUnload += new EventHandler(CurrentDomain_DomainUnload);
 
-            this.prefix = thisPrefix;
-            this.port = thisPort;
+            this.prefix = prefix;
+            this.port = port;
 
             // set the current ASP.NET AppDomain web root directory
             physicalPath = HttpRuntime.AppDomainAppPath;
@@ -89,10 +89,10 @@ namespace Sylara.WebServer
             if (!physicalPath.EndsWith("\\", StringComparison.InvariantCulture))
                 physicalPath += "\\";
 
-            this.requireAuthentication = thisRequireAuthentication;
-            this.defaultDocuments = thisDefaultDocuments;
-            this.restrictedDirs = thisRestrictedDirs;
-            this.server = thisServedr;
+            this.requireAuthentication = requireAuthentication;
+            this.defaultDocuments = defaultDocuments;
+            this.restrictedDirs = restrictedDirs;
+            this.server = server;
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace Sylara.WebServer
         }
 
         /// <summary>
-        /// Logs the begining of a request processing.
+        /// Logs the beginning of a request processing.
         /// </summary>
         /// <param name="context">Context of the processed request.</param>
         private void OnBeginRequest(HttpListenerContext context)

@@ -39,7 +39,7 @@ namespace Sylara.WebServer
         private readonly string[] restrictedDirs;
 
         /// <summary>
-        /// Initializes e new instance of the <see cref="Request"/> class.
+        /// Initializes a new instance of the <see cref="Request"/> class.
         /// </summary>
         /// <param name="context">Incoming .NET request context.</param>
         /// <param name="virtualDir">Virtual application directory.</param>
@@ -206,7 +206,7 @@ namespace Sylara.WebServer
         /// Sends the response status code and description.
         /// </summary>
         /// <param name="statusCode">Status code.</param>
-        /// <param name="data">Status description.</param>
+        /// <param name="statusDescription">Status description.</param>
         public override void SendStatus(int statusCode, string statusDescription)
         {
             context.Response.StatusCode = statusCode;
@@ -244,7 +244,7 @@ namespace Sylara.WebServer
         /// <summary>
         /// Sends the response from file name.
         /// </summary>
-        /// <param name="handle">File handle.</param>
+        /// <param name="filename">File name.</param>
         /// <param name="offset">Seek offset.</param>
         /// <param name="length">File length to transmit.</param>
         public override void SendResponseFromFile(string filename, long offset, long length)
@@ -400,8 +400,7 @@ namespace Sylara.WebServer
                     string dpath = Path.Combine(dp, df);
                     if (File.Exists(dpath))
                     {
-                        string result = path + df;
-                        return result;
+                        return path + df;
                     }
                 }
             }

@@ -126,7 +126,7 @@ namespace Sylara.WebServer
         /// <param name="prefix">Web address to listen (typically "localhost", or "*" for all network interfaces).</param>
         /// <param name="port">TCP/IP port to listen.</param>
         /// <param name="virtualPath">Virtual path to serve. Typically "/".</param>
-        /// <param name="physicalPath">Physical path ton serve (i.e., a directory on a disk).</param>
+        /// <param name="physicalPath">Physical path to serve (i.e., a directory on a disk).</param>
         /// <param name="defaultDocuments">Files that server will look for if no file name is specified in the path.</param>
         /// <param name="restrictedDirs">Directories that must not be published.</param>
         public Server(string prefix, int port, string virtualPath, string physicalPath,
@@ -141,9 +141,10 @@ namespace Sylara.WebServer
         /// <param name="prefix">Web address to listen (typically "localhost", or "*" for all network interfaces).</param>
         /// <param name="port">TCP/IP port to listen.</param>
         /// <param name="virtualPath">Virtual path to serve. Typically "/".</param>
-        /// <param name="physicalPath">Physical path ton serve (i.e., a directory on a disk).</param>
+        /// <param name="physicalPath">Physical path to serve (i.e., a directory on a disk).</param>
         /// <param name="defaultDocuments">Files that server will look for if no file name is specified in the path.</param>
         /// <param name="restrictedDirs">Directories that must not be published.</param>
+        /// <param name="requireAuthentication">Whether Basic authentication is required.</param>
         public Server(string prefix, int port, string virtualPath, string physicalPath,
             string[] defaultDocuments, string[] restrictedDirs, bool requireAuthentication)
         {
@@ -195,8 +196,7 @@ namespace Sylara.WebServer
                 try
                 {
                     // get application host and process single request on it
-                    Host host = GetHost();
-                    host.ProcessRequest();
+                    GetHost().ProcessRequest();
                 }
                 catch (HttpListenerException)
                 {
