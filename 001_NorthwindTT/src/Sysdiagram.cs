@@ -1,4 +1,19 @@
 namespace NorthwindTT {
+    using System;
+    using SubSonic;
+
+    #region NorthwindTT.sysdiagramCollection class
+    /// <summary>
+    /// A typed list whose element type is sysdiagram. The second type argument makes list
+    /// operations return sysdiagramCollection.
+    /// </summary>
+    [Serializable]
+	public class sysdiagramCollection : ActiveList<sysdiagram, sysdiagramCollection> {	    
+	    public sysdiagramCollection(){}
+    }
+    #endregion
+}
+namespace NorthwindTT {
     /// <summary>
     /// Active record for the dbo.sysdiagrams table on the Northwind provider. Column metadata is
     /// built in GetTableSchema, and every IActiveRecord and IRecordBase member below forwards to
