@@ -315,12 +315,12 @@ namespace NorthwindTT {
       var result = base.Inspect();
       return result;
     }
-    string IRecordBase.Inspect(bool includeSchema) {
-      var result = base.Inspect(includeSchema);
+    string IRecordBase.Inspect(bool dirtyOnly) {
+      var result = base.Inspect(dirtyOnly);
       return result;
     }
-    DbType IRecordBase.GetDBType(string propertyName) {
-      var result = base.GetDBType(propertyName);
+    DbType IRecordBase.GetDBType(string columnName) {
+      var result = base.GetDBType(columnName);
       return result;
     }
     object IRecordBase.GetPrimaryKeyValue() {
@@ -381,8 +381,8 @@ namespace NorthwindTT {
     void IRecordBase.LoadFromPost() {
       base.LoadFromPost();
     }
-    void IRecordBase.LoadFromPost(bool setPrimaryKey) {
-      base.LoadFromPost(setPrimaryKey);
+    void IRecordBase.LoadFromPost(bool validate) {
+      base.LoadFromPost(validate);
     }
     /// <summary>
     /// The setter changes the loaded flag with no database read.

@@ -144,15 +144,15 @@ namespace NorthwindTT
         /// The members below are explicit interface implementations that forward each call to the
         /// base ActiveRecord.
         /// </summary>
-        QueryCommand IActiveRecord.GetInsertCommand(string varName)
+        QueryCommand IActiveRecord.GetInsertCommand(string user)
         {
-            QueryCommand cmd = base.GetInsertCommand(varName);
+            QueryCommand cmd = base.GetInsertCommand(user);
             return cmd;
         }
         
-        QueryCommand IActiveRecord.GetUpdateCommand(string varName)
+        QueryCommand IActiveRecord.GetUpdateCommand(string user)
         {
-            var cmd = base.GetUpdateCommand(varName);
+            var cmd = base.GetUpdateCommand(user);
             return cmd;
         }
 
@@ -333,9 +333,9 @@ namespace NorthwindTT
             base.LoadFromPost();
         }
 
-        void IRecordBase.LoadFromPost(bool clearCollection)
+        void IRecordBase.LoadFromPost(bool validate)
         {
-            base.LoadFromPost(clearCollection);
+            base.LoadFromPost(validate);
         }
 
         /// <summary>

@@ -135,29 +135,29 @@ namespace NorthwindTT{
 		/// <summary>
 		/// Saves the current record.
 		/// </summary>
-		void IActiveRecord.Save(int dataProviderID)
+		void IActiveRecord.Save(int user)
 		{
 			// The int, Guid and string overloads all forward the same way. Each passes its
 			// argument unchanged to the matching base overload.
-			base.Save(dataProviderID);
+			base.Save(user);
 		}
 
 	
 		/// <summary>
 		/// Saves the current record.
 		/// </summary>
-		void IActiveRecord.Save(Guid dataProviderID)
+		void IActiveRecord.Save(Guid user)
 		{
-			base.Save(dataProviderID);
+			base.Save(user);
 		}
 
 	
 		/// <summary>
 		/// Saves the current record.
 		/// </summary>
-		void IActiveRecord.Save(string dataProviderName)
+		void IActiveRecord.Save(string user)
 		{
-			base.Save(dataProviderName);
+			base.Save(user);
 		}
 	
 		/// <summary>
@@ -268,9 +268,9 @@ namespace NorthwindTT{
 		/// Returns all the settings for this record, for the designated DataProvider - returns base Providers if null.
 		/// </summary>
 		/// <returns></returns>
-		string IRecordBase.Inspect(bool showColumnSettings)
+		string IRecordBase.Inspect(bool dirtyOnly)
 		{
-			string result = this.Inspect(showColumnSettings);
+			string result = this.Inspect(dirtyOnly);
 			return result;
 		}
 
@@ -423,9 +423,9 @@ namespace NorthwindTT{
 		/// <summary>
 		/// Intended for web use - loads all the querystring or form data back into the table where it can egt saved
 		/// </summary>
-		void IRecordBase.LoadFromPost(bool SetOldState)
+		void IRecordBase.LoadFromPost(bool validate)
 		{
-			this.LoadFromPost(SetOldState);
+			this.LoadFromPost(validate);
 		}
 
 		/// <summary>

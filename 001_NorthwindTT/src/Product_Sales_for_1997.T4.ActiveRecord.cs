@@ -85,15 +85,15 @@ namespace NorthwindTT
         /// through an IActiveRecord or IRecordBase reference, and each one passes the call straight
         /// to the base ActiveRecord.
         /// </summary>
-        QueryCommand IActiveRecord.GetInsertCommand(string varName)
+        QueryCommand IActiveRecord.GetInsertCommand(string user)
         {
-            QueryCommand cmd = base.GetInsertCommand(varName);
+            QueryCommand cmd = base.GetInsertCommand(user);
             return cmd;
         }
         
-        QueryCommand IActiveRecord.GetUpdateCommand(string varName)
+        QueryCommand IActiveRecord.GetUpdateCommand(string user)
         {
-            var cmd = base.GetUpdateCommand(varName);
+            var cmd = base.GetUpdateCommand(user);
             return cmd;
         }
 
@@ -285,11 +285,11 @@ namespace NorthwindTT
         }
 
         /// <summary>
-        /// clearCollection is passed to the base LoadFromPost unchanged.
+        /// validate is passed to the base LoadFromPost unchanged.
         /// </summary>
-        void IRecordBase.LoadFromPost(bool clearCollection)
+        void IRecordBase.LoadFromPost(bool validate)
         {
-            base.LoadFromPost(clearCollection);
+            base.LoadFromPost(validate);
         }
 
         /// <summary>

@@ -105,13 +105,13 @@ namespace NorthwindTT{
         /// ActiveRecord base. Code that reaches the row through IActiveRecord or IRecordBase sees
         /// exactly the base behaviour.
         /// </summary>
-        QueryCommand IActiveRecord.GetInsertCommand(string withPropertyName) {
-            QueryCommand cmd = base.GetInsertCommand(withPropertyName);
+        QueryCommand IActiveRecord.GetInsertCommand(string user) {
+            QueryCommand cmd = base.GetInsertCommand(user);
             return cmd;
         }
 
-        QueryCommand IActiveRecord.GetUpdateCommand(string withPropertyName) {
-            QueryCommand cmd = base.GetUpdateCommand(withPropertyName);
+        QueryCommand IActiveRecord.GetUpdateCommand(string user) {
+            QueryCommand cmd = base.GetUpdateCommand(user);
             return cmd;
         }
 
@@ -132,10 +132,10 @@ namespace NorthwindTT{
         }
 
         /// <summary>
-        /// Saves through the named connection string rather than the default one.
+        /// Saves in the name of the given user.
         /// </summary>
-        void IActiveRecord.Save(string conStringName) {
-            base.Save(conStringName);
+        void IActiveRecord.Save(string user) {
+            base.Save(user);
         }
 
         /// <summary>
@@ -146,8 +146,8 @@ namespace NorthwindTT{
             return cmd;
         }
 
-        QueryCommand IActiveRecord.GetSaveCommand(string conStringName) {
-            QueryCommand cmd = base.GetSaveCommand(conStringName);
+        QueryCommand IActiveRecord.GetSaveCommand(string user) {
+            QueryCommand cmd = base.GetSaveCommand(user);
             return cmd;
         }
 
@@ -182,8 +182,8 @@ namespace NorthwindTT{
         string IRecordBase.Inspect() {
             return base.Inspect();
         }
-        string IRecordBase.Inspect(bool onlyColumns) {
-            return base.Inspect(onlyColumns);
+        string IRecordBase.Inspect(bool dirtyOnly) {
+            return base.Inspect(dirtyOnly);
         }
         DbType IRecordBase.GetDBType(string givenColumnName) {
             return base.GetDBType(givenColumnName);
@@ -252,11 +252,10 @@ namespace NorthwindTT{
         }
 
         /// <summary>
-        /// The flag is passed on unchanged and decides whether values are validated and whether
-        /// only the requested columns are read.
+        /// The flag is passed on unchanged and decides whether the loaded values are validated.
         /// </summary>
-        void IRecordBase.LoadFromPost(bool validateAndOnlyRequestedColumns) {
-            base.LoadFromPost(validateAndOnlyRequestedColumns);
+        void IRecordBase.LoadFromPost(bool validate) {
+            base.LoadFromPost(validate);
         }
 
         /// <summary>

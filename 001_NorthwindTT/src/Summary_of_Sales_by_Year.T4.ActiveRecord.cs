@@ -91,13 +91,13 @@ namespace NorthwindTT{
         }
     #endregion
             #region Querying
-        QueryCommand IActiveRecord.GetInsertCommand(string withPropertyName) {
-            QueryCommand cmd = base.GetInsertCommand(withPropertyName);
+        QueryCommand IActiveRecord.GetInsertCommand(string user) {
+            QueryCommand cmd = base.GetInsertCommand(user);
             return cmd;
         }
 
-        QueryCommand IActiveRecord.GetUpdateCommand(string withPropertyName) {
-            QueryCommand cmd = base.GetUpdateCommand(withPropertyName);
+        QueryCommand IActiveRecord.GetUpdateCommand(string user) {
+            QueryCommand cmd = base.GetUpdateCommand(user);
             return cmd;
         }
 
@@ -117,8 +117,8 @@ namespace NorthwindTT{
             base.Save(id);
         }
 
-        void IActiveRecord.Save(string conStringName) {
-            base.Save(conStringName);
+        void IActiveRecord.Save(string user) {
+            base.Save(user);
         }
 
         QueryCommand IActiveRecord.GetSaveCommand() {
@@ -126,8 +126,8 @@ namespace NorthwindTT{
             return cmd;
         }
 
-        QueryCommand IActiveRecord.GetSaveCommand(string conStringName) {
-            QueryCommand cmd = base.GetSaveCommand(conStringName);
+        QueryCommand IActiveRecord.GetSaveCommand(string user) {
+            QueryCommand cmd = base.GetSaveCommand(user);
             return cmd;
         }
 
@@ -162,8 +162,8 @@ namespace NorthwindTT{
         string IRecordBase.Inspect() {
             return base.Inspect();
         }
-        string IRecordBase.Inspect(bool onlyColumns) {
-            return base.Inspect(onlyColumns);
+        string IRecordBase.Inspect(bool dirtyOnly) {
+            return base.Inspect(dirtyOnly);
         }
         DbType IRecordBase.GetDBType(string givenColumnName) {
             return base.GetDBType(givenColumnName);
@@ -226,8 +226,8 @@ namespace NorthwindTT{
             base.LoadFromPost();
         }
 
-        void IRecordBase.LoadFromPost(bool validateAndOnlyRequestedColumns) {
-            base.LoadFromPost(validateAndOnlyRequestedColumns);
+        void IRecordBase.LoadFromPost(bool validate) {
+            base.LoadFromPost(validate);
         }
 
         bool IRecordBase.IsNew {

@@ -176,8 +176,8 @@ namespace NorthwindTT {
         string global::SubSonic.IRecordBase.Inspect() {
             return base.Inspect();
         }
-        string global::SubSonic.IRecordBase.Inspect(bool useHtml) {
-            return base.Inspect(useHtml);
+        string global::SubSonic.IRecordBase.Inspect(bool dirtyOnly) {
+            return base.Inspect(dirtyOnly);
         }
         global::System.Data.DbType global::SubSonic.IRecordBase.GetDBType(string columnName) {
             return base.GetDBType(columnName);

@@ -172,12 +172,12 @@ namespace NorthwindTT {
       var result = base.Inspect();
       return result;
     }
-    string IRecordBase.Inspect(bool includeSchema) {
-      var result = base.Inspect(includeSchema);
+    string IRecordBase.Inspect(bool dirtyOnly) {
+      var result = base.Inspect(dirtyOnly);
       return result;
     }
-    DbType IRecordBase.GetDBType(string propertyName) {
-      var result = base.GetDBType(propertyName);
+    DbType IRecordBase.GetDBType(string columnName) {
+      var result = base.GetDBType(columnName);
       return result;
     }
     object IRecordBase.GetPrimaryKeyValue() {
@@ -233,8 +233,8 @@ namespace NorthwindTT {
     void IRecordBase.LoadFromPost() {
       base.LoadFromPost();
     }
-    void IRecordBase.LoadFromPost(bool setPrimaryKey) {
-      base.LoadFromPost(setPrimaryKey);
+    void IRecordBase.LoadFromPost(bool validate) {
+      base.LoadFromPost(validate);
     }
     /// <summary>
     /// The setter writes the base flag directly. Nothing here checks it against the record's real
