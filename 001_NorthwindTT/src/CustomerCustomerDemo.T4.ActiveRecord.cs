@@ -25,11 +25,9 @@ namespace NorthwindTT {
     /// </summary>
     static void GetTableSchema() {
       TableSchema.Table tableSchema;
-      bool alreadyLoaded = IsSchemaInitialized;
-
       // This guard keeps repeated calls from rebuilding the column list. Any column added here
       // must also be added before that flag is set.
-      if (!alreadyLoaded) {
+      if (!IsSchemaInitialized) {
         // The table name and the "Northwind" provider key must match the database and the
         // data-service configuration, or queries built from this schema will target the wrong
         // table.
@@ -86,12 +84,10 @@ namespace NorthwindTT {
     /// ActiveRecord behaviour. They are reachable only through the interface type.
     /// </summary>
     QueryCommand IActiveRecord.GetInsertCommand(string user) {
-      var result = base.GetInsertCommand(user);
-      return result;
+      return base.GetInsertCommand(user);
     }
     QueryCommand IActiveRecord.GetUpdateCommand(string user) {
-      var result = base.GetUpdateCommand(user);
-      return result;
+      return base.GetUpdateCommand(user);
     }
     /// <summary>
     /// Each Save overload hands the user value to the base Save unchanged.
@@ -109,33 +105,27 @@ namespace NorthwindTT {
       base.Save(user);
     }
     QueryCommand IActiveRecord.GetSaveCommand() {
-      var result = base.GetSaveCommand();
-      return result;
+      return base.GetSaveCommand();
     }
     QueryCommand IActiveRecord.GetSaveCommand(string user) {
-      var result = base.GetSaveCommand(user);
-      return result;
+      return base.GetSaveCommand(user);
     }
     QueryCommand IActiveRecord.GetSelectCommand() {
-      var result = base.GetSelectCommand();
-      return result;
+      return base.GetSelectCommand();
     }
     string IActiveRecord.NullExceptionMessage {
       get {
-        var result = base.NullExceptionMessage;
-        return result;
+        return base.NullExceptionMessage;
       }
     }
     string IActiveRecord.InvalidTypeExceptionMessage {
       get {
-        var result = base.InvalidTypeExceptionMessage;
-        return result;
+        return base.InvalidTypeExceptionMessage;
       }
     }
     string IActiveRecord.LengthExceptionMessage {
       get {
-        var result = base.LengthExceptionMessage;
-        return result;
+        return base.LengthExceptionMessage;
       }
     }
     #endregion
@@ -155,20 +145,16 @@ namespace NorthwindTT {
       base.MarkOld();
     }
     string IRecordBase.Inspect() {
-      var result = base.Inspect();
-      return result;
+      return base.Inspect();
     }
     string IRecordBase.Inspect(bool dirtyOnly) {
-      var result = base.Inspect(dirtyOnly);
-      return result;
+      return base.Inspect(dirtyOnly);
     }
     DbType IRecordBase.GetDBType(string columnName) {
-      var result = base.GetDBType(columnName);
-      return result;
+      return base.GetDBType(columnName);
     }
     object IRecordBase.GetPrimaryKeyValue() {
-      var result = base.GetPrimaryKeyValue();
-      return result;
+      return base.GetPrimaryKeyValue();
     }
     void IRecordBase.SetColumnValue(string columnName, object value) {
       base.SetColumnValue(columnName, value);
@@ -178,24 +164,19 @@ namespace NorthwindTT {
     /// is handled by the base GetColumnValue.
     /// </summary>
     CT IRecordBase.GetColumnValue<CT>(string columnName) {
-      var result = base.GetColumnValue<CT>(columnName);
-      return result;
+      return base.GetColumnValue<CT>(columnName);
     }
     object IRecordBase.GetColumnValue(string columnName) {
-      var result = base.GetColumnValue(columnName);
-      return result;
+      return base.GetColumnValue(columnName);
     }
     TableSchema.Table IRecordBase.GetSchema() {
-      var result = base.GetSchema();
-      return result;
+      return base.GetSchema();
     }
     string IRecordBase.ToXML() {
-      var result = base.ToXML();
-      return result;
+      return base.ToXML();
     }
     object IRecordBase.NewFromXML(string xml) {
-      var result = base.NewFromXML(xml);
-      return result;
+      return base.NewFromXML(xml);
     }
     /// <summary>
     /// The base call both loads the record and closes the reader, so the caller must not use rdr
@@ -205,8 +186,7 @@ namespace NorthwindTT {
       base.LoadAndCloseReader(rdr);
     }
     TableSchema.TableColumnSettingCollection IRecordBase.GetColumnSettings() {
-      var result = base.GetColumnSettings();
-      return result;
+      return base.GetColumnSettings();
     }
     void IRecordBase.CopyTo(System.Data.DataTable dataTable) {
       base.CopyTo(dataTable);
@@ -215,8 +195,7 @@ namespace NorthwindTT {
       base.CopyFrom(row);
     }
     bool IRecordBase.HasErrors() {
-      var result = base.HasErrors();
-      return result;
+      return base.HasErrors();
     }
     void IRecordBase.ValidateColumnSettings() {
       base.ValidateColumnSettings();
@@ -233,8 +212,7 @@ namespace NorthwindTT {
     /// </summary>
     bool IRecordBase.IsLoaded {
       get {
-        var result = base.IsLoaded;
-        return result;
+        return base.IsLoaded;
       }
       set {
         base.IsLoaded = value;
@@ -246,8 +224,7 @@ namespace NorthwindTT {
     /// </summary>
     bool IRecordBase.IsNew {
       get {
-        var result = base.IsNew;
-        return result;
+        return base.IsNew;
       }
       set {
         base.IsNew = value;
@@ -255,20 +232,17 @@ namespace NorthwindTT {
     }
     bool IRecordBase.IsDirty {
       get {
-        var result = base.IsDirty;
-        return result;
+        return base.IsDirty;
       }
     }
     string IRecordBase.TableName {
       get {
-        var result = base.TableName;
-        return result;
+        return base.TableName;
       }
     }
     string IRecordBase.ProviderName {
       get {
-        var result = base.ProviderName;
-        return result;
+        return base.ProviderName;
       }
     }
     #endregion

@@ -27,10 +27,8 @@ namespace NorthwindTT {
     /// </summary>
     static void GetTableSchema() {
       TableSchema.Table tableSchema;
-      bool alreadyLoaded = IsSchemaInitialized;
-
       // The whole column list is skipped when the schema is already marked initialized.
-      if (!alreadyLoaded) {
+      if (!IsSchemaInitialized) {
         // The table name "Orders" and the "Northwind" provider key must match the configured
         // database.
         tableSchema = new TableSchema.Table("Orders", TableType.Table, DataService.GetInstance("Northwind"));
@@ -242,12 +240,10 @@ namespace NorthwindTT {
     /// results.
     /// </summary>
     QueryCommand IActiveRecord.GetInsertCommand(string user) {
-      var result = base.GetInsertCommand(user);
-      return result;
+      return base.GetInsertCommand(user);
     }
     QueryCommand IActiveRecord.GetUpdateCommand(string user) {
-      var result = base.GetUpdateCommand(user);
-      return result;
+      return base.GetUpdateCommand(user);
     }
     void IActiveRecord.Save() {
       base.Save();
@@ -266,33 +262,27 @@ namespace NorthwindTT {
       base.Save(user);
     }
     QueryCommand IActiveRecord.GetSaveCommand() {
-      var result = base.GetSaveCommand();
-      return result;
+      return base.GetSaveCommand();
     }
     QueryCommand IActiveRecord.GetSaveCommand(string user) {
-      var result = base.GetSaveCommand(user);
-      return result;
+      return base.GetSaveCommand(user);
     }
     QueryCommand IActiveRecord.GetSelectCommand() {
-      var result = base.GetSelectCommand();
-      return result;
+      return base.GetSelectCommand();
     }
     string IActiveRecord.NullExceptionMessage {
       get {
-        var result = base.NullExceptionMessage;
-        return result;
+        return base.NullExceptionMessage;
       }
     }
     string IActiveRecord.InvalidTypeExceptionMessage {
       get {
-        var result = base.InvalidTypeExceptionMessage;
-        return result;
+        return base.InvalidTypeExceptionMessage;
       }
     }
     string IActiveRecord.LengthExceptionMessage {
       get {
-        var result = base.LengthExceptionMessage;
-        return result;
+        return base.LengthExceptionMessage;
       }
     }
     #endregion
@@ -312,20 +302,16 @@ namespace NorthwindTT {
       base.MarkOld();
     }
     string IRecordBase.Inspect() {
-      var result = base.Inspect();
-      return result;
+      return base.Inspect();
     }
     string IRecordBase.Inspect(bool dirtyOnly) {
-      var result = base.Inspect(dirtyOnly);
-      return result;
+      return base.Inspect(dirtyOnly);
     }
     DbType IRecordBase.GetDBType(string columnName) {
-      var result = base.GetDBType(columnName);
-      return result;
+      return base.GetDBType(columnName);
     }
     object IRecordBase.GetPrimaryKeyValue() {
-      var result = base.GetPrimaryKeyValue();
-      return result;
+      return base.GetPrimaryKeyValue();
     }
     void IRecordBase.SetColumnValue(string columnName, object value) {
       base.SetColumnValue(columnName, value);
@@ -335,24 +321,19 @@ namespace NorthwindTT {
     /// DateTime for the date columns.
     /// </summary>
     CT IRecordBase.GetColumnValue<CT>(string columnName) {
-      var result = base.GetColumnValue<CT>(columnName);
-      return result;
+      return base.GetColumnValue<CT>(columnName);
     }
     object IRecordBase.GetColumnValue(string columnName) {
-      var result = base.GetColumnValue(columnName);
-      return result;
+      return base.GetColumnValue(columnName);
     }
     TableSchema.Table IRecordBase.GetSchema() {
-      var result = base.GetSchema();
-      return result;
+      return base.GetSchema();
     }
     string IRecordBase.ToXML() {
-      var result = base.ToXML();
-      return result;
+      return base.ToXML();
     }
     object IRecordBase.NewFromXML(string xml) {
-      var result = base.NewFromXML(xml);
-      return result;
+      return base.NewFromXML(xml);
     }
     /// <summary>
     /// This loads the record from rdr and closes it, so the caller must not read further rows
@@ -362,8 +343,7 @@ namespace NorthwindTT {
       base.LoadAndCloseReader(rdr);
     }
     TableSchema.TableColumnSettingCollection IRecordBase.GetColumnSettings() {
-      var result = base.GetColumnSettings();
-      return result;
+      return base.GetColumnSettings();
     }
     void IRecordBase.CopyTo(System.Data.DataTable dataTable) {
       base.CopyTo(dataTable);
@@ -372,8 +352,7 @@ namespace NorthwindTT {
       base.CopyFrom(row);
     }
     bool IRecordBase.HasErrors() {
-      var result = base.HasErrors();
-      return result;
+      return base.HasErrors();
     }
     void IRecordBase.ValidateColumnSettings() {
       base.ValidateColumnSettings();
@@ -389,8 +368,7 @@ namespace NorthwindTT {
     /// </summary>
     bool IRecordBase.IsLoaded {
       get {
-        var result = base.IsLoaded;
-        return result;
+        return base.IsLoaded;
       }
       set {
         base.IsLoaded = value;
@@ -401,8 +379,7 @@ namespace NorthwindTT {
     /// </summary>
     bool IRecordBase.IsNew {
       get {
-        var result = base.IsNew;
-        return result;
+        return base.IsNew;
       }
       set {
         base.IsNew = value;
@@ -410,20 +387,17 @@ namespace NorthwindTT {
     }
     bool IRecordBase.IsDirty {
       get {
-        var result = base.IsDirty;
-        return result;
+        return base.IsDirty;
       }
     }
     string IRecordBase.TableName {
       get {
-        var result = base.TableName;
-        return result;
+        return base.TableName;
       }
     }
     string IRecordBase.ProviderName {
       get {
-        var result = base.ProviderName;
-        return result;
+        return base.ProviderName;
       }
     }
     #endregion

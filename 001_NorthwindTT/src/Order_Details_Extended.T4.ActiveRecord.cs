@@ -29,8 +29,7 @@ namespace NorthwindTT
         {		
             // The columns are built only while IsSchemaInitialized is false, so later calls add
             // nothing.
-            bool schemaInitialized = IsSchemaInitialized;
-            if(!schemaInitialized) 
+            if(!IsSchemaInitialized) 
             {
                 // The table is bound to the "Northwind" data service and the "dbo" schema.
                 TableSchema.Table schema = new TableSchema.Table("Order Details Extended", TableType.View, DataService.GetInstance("Northwind"));
@@ -146,14 +145,12 @@ namespace NorthwindTT
         /// </summary>
         QueryCommand IActiveRecord.GetInsertCommand(string user)
         {
-            QueryCommand cmd = base.GetInsertCommand(user);
-            return cmd;
+            return base.GetInsertCommand(user);
         }
         
         QueryCommand IActiveRecord.GetUpdateCommand(string user)
         {
-            var cmd = base.GetUpdateCommand(user);
-            return cmd;
+            return base.GetUpdateCommand(user);
         }
 
         void IActiveRecord.Save()
@@ -178,20 +175,17 @@ namespace NorthwindTT
 
         QueryCommand IActiveRecord.GetSaveCommand()
         {
-            var cmd = base.GetSaveCommand();
-            return cmd;
+            return base.GetSaveCommand();
         }
 
         QueryCommand IActiveRecord.GetSaveCommand(string user)
         {
-            var cmd = base.GetSaveCommand(user);
-            return cmd;
+            return base.GetSaveCommand(user);
         }
 
         QueryCommand IActiveRecord.GetSelectCommand()
         {
-            var cmd = base.GetSelectCommand();
-            return cmd;
+            return base.GetSelectCommand();
         }
 
         string IActiveRecord.NullExceptionMessage
@@ -226,26 +220,22 @@ namespace NorthwindTT
 
         string IRecordBase.Inspect()
         {
-            var msg = base.Inspect();
-            return msg;
+            return base.Inspect();
         }
 
         string IRecordBase.Inspect(bool dirtyOnly)
         {
-            var msg = base.Inspect(dirtyOnly);
-            return msg;
+            return base.Inspect(dirtyOnly);
         }
 
         DbType IRecordBase.GetDBType(string columnName)
         {
-            var type = base.GetDBType(columnName);
-            return type;
+            return base.GetDBType(columnName);
         }
 
         object IRecordBase.GetPrimaryKeyValue()
         {
-            object key = base.GetPrimaryKeyValue();
-            return key;
+            return base.GetPrimaryKeyValue();
         }
 
         void IRecordBase.SetColumnValue(string columnName, object value)
@@ -255,14 +245,12 @@ namespace NorthwindTT
 
         CT IRecordBase.GetColumnValue<CT>(string columnName)
         {
-            var val = base.GetColumnValue<CT>(columnName);
-            return val;
+            return base.GetColumnValue<CT>(columnName);
         }
 
         object IRecordBase.GetColumnValue(string columnName)
         {
-            var val = base.GetColumnValue(columnName);
-            return val;
+            return base.GetColumnValue(columnName);
         }
 
         /// <summary>
@@ -270,8 +258,7 @@ namespace NorthwindTT
         /// </summary>
         TableSchema.Table IRecordBase.GetSchema()
         {
-            var schema = base.GetSchema();
-            return schema;
+            return base.GetSchema();
         }
 
         /// <summary>
@@ -279,16 +266,14 @@ namespace NorthwindTT
         /// </summary>
         string IRecordBase.ToXML()
         {
-            var xml = base.ToXML();
-            return xml;
+            return base.ToXML();
         }
         /// <summary>
         /// returns an object given its XML represenation string
         /// </summary>
         object IRecordBase.NewFromXML(string xml)
         {
-            var obj = base.NewFromXML(xml);
-            return obj;
+            return base.NewFromXML(xml);
         }
         
         
@@ -303,8 +288,7 @@ namespace NorthwindTT
 
         TableSchema.TableColumnSettingCollection IRecordBase.GetColumnSettings()
         {
-            var settings = base.GetColumnSettings();
-            return settings;
+            return base.GetColumnSettings();
         }
 
         void IRecordBase.CopyTo(DataTable dataTable)
@@ -319,8 +303,7 @@ namespace NorthwindTT
 
         bool IRecordBase.HasErrors()
         {
-            var withErrors = base.HasErrors();
-            return withErrors;
+            return base.HasErrors();
         }
 
         void IRecordBase.ValidateColumnSettings()

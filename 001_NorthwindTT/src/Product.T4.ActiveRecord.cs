@@ -27,9 +27,7 @@ namespace NorthwindTT {
     /// </summary>
     static void GetTableSchema() {
       TableSchema.Table tableSchema;
-      bool alreadyLoaded = IsSchemaInitialized;
-
-      if (!alreadyLoaded) {
+      if (!IsSchemaInitialized) {
         tableSchema = new TableSchema.Table("Products", TableType.Table, DataService.GetInstance("Northwind"));
         
         tableSchema.Columns = new TableSchema.TableColumnCollection();

@@ -28,8 +28,7 @@ namespace NorthwindTT
         
         static void GetTableSchema() 
         {		
-            bool schemaInitialized = IsSchemaInitialized;
-            if(!schemaInitialized) 
+            if(!IsSchemaInitialized) 
             {
                 TableSchema.Table schema = new TableSchema.Table("Products by Category", TableType.View, DataService.GetInstance("Northwind"));
                 schema.Columns = new TableSchema.TableColumnCollection();

@@ -107,13 +107,11 @@ namespace NorthwindTT{
         /// Every interface member below forwards unchanged to the ActiveRecord base.
         /// </summary>
         QueryCommand IActiveRecord.GetInsertCommand(string user) {
-            QueryCommand cmd = base.GetInsertCommand(user);
-            return cmd;
+            return base.GetInsertCommand(user);
         }
 
         QueryCommand IActiveRecord.GetUpdateCommand(string user) {
-            QueryCommand cmd = base.GetUpdateCommand(user);
-            return cmd;
+            return base.GetUpdateCommand(user);
         }
 
         void IActiveRecord.Save() {
@@ -133,18 +131,15 @@ namespace NorthwindTT{
         }
 
         QueryCommand IActiveRecord.GetSaveCommand() {
-            QueryCommand cmd = base.GetSaveCommand();
-            return cmd;
+            return base.GetSaveCommand();
         }
 
         QueryCommand IActiveRecord.GetSaveCommand(string user) {
-            QueryCommand cmd = base.GetSaveCommand(user);
-            return cmd;
+            return base.GetSaveCommand(user);
         }
 
         QueryCommand IActiveRecord.GetSelectCommand() {
-            QueryCommand cmd = base.GetSelectCommand();
-            return cmd;
+            return base.GetSelectCommand();
         }
         #endregion
         #region Exception messages

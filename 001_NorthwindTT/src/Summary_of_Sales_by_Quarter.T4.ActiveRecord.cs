@@ -106,13 +106,11 @@ namespace NorthwindTT{
         /// exactly the base behaviour.
         /// </summary>
         QueryCommand IActiveRecord.GetInsertCommand(string user) {
-            QueryCommand cmd = base.GetInsertCommand(user);
-            return cmd;
+            return base.GetInsertCommand(user);
         }
 
         QueryCommand IActiveRecord.GetUpdateCommand(string user) {
-            QueryCommand cmd = base.GetUpdateCommand(user);
-            return cmd;
+            return base.GetUpdateCommand(user);
         }
 
         void IActiveRecord.Save() {
@@ -142,18 +140,15 @@ namespace NorthwindTT{
         /// Returns the command that Save would run, without running it.
         /// </summary>
         QueryCommand IActiveRecord.GetSaveCommand() {
-            QueryCommand cmd = base.GetSaveCommand();
-            return cmd;
+            return base.GetSaveCommand();
         }
 
         QueryCommand IActiveRecord.GetSaveCommand(string user) {
-            QueryCommand cmd = base.GetSaveCommand(user);
-            return cmd;
+            return base.GetSaveCommand(user);
         }
 
         QueryCommand IActiveRecord.GetSelectCommand() {
-            QueryCommand cmd = base.GetSelectCommand();
-            return cmd;
+            return base.GetSelectCommand();
         }
         #endregion
         #region Exception messages

@@ -92,13 +92,11 @@ namespace NorthwindTT{
     #endregion
             #region Querying
         QueryCommand IActiveRecord.GetInsertCommand(string user) {
-            QueryCommand cmd = base.GetInsertCommand(user);
-            return cmd;
+            return base.GetInsertCommand(user);
         }
 
         QueryCommand IActiveRecord.GetUpdateCommand(string user) {
-            QueryCommand cmd = base.GetUpdateCommand(user);
-            return cmd;
+            return base.GetUpdateCommand(user);
         }
 
         /// <summary>
@@ -122,18 +120,15 @@ namespace NorthwindTT{
         }
 
         QueryCommand IActiveRecord.GetSaveCommand() {
-            QueryCommand cmd = base.GetSaveCommand();
-            return cmd;
+            return base.GetSaveCommand();
         }
 
         QueryCommand IActiveRecord.GetSaveCommand(string user) {
-            QueryCommand cmd = base.GetSaveCommand(user);
-            return cmd;
+            return base.GetSaveCommand(user);
         }
 
         QueryCommand IActiveRecord.GetSelectCommand() {
-            QueryCommand cmd = base.GetSelectCommand();
-            return cmd;
+            return base.GetSelectCommand();
         }
         #endregion
         #region Exception messages

@@ -28,11 +28,9 @@ namespace NorthwindTT {
     /// </summary>
     static void GetTableSchema() {
       TableSchema.Table tableSchema;
-      bool alreadyLoaded = IsSchemaInitialized;
-
       // When the schema is already marked initialized, none of the column definitions below are
       // applied.
-      if (!alreadyLoaded) {
+      if (!IsSchemaInitialized) {
         // "Territories" is the plural table name, while the class is singular. Keep this string in
         // step with the database, not with the class name.
         tableSchema = new TableSchema.Table("Territories", TableType.Table, DataService.GetInstance("Northwind"));
@@ -100,12 +98,10 @@ namespace NorthwindTT {
     /// changes behaviour only for callers that use the interface.
     /// </summary>
     QueryCommand IActiveRecord.GetInsertCommand(string user) {
-      var result = base.GetInsertCommand(user);
-      return result;
+      return base.GetInsertCommand(user);
     }
     QueryCommand IActiveRecord.GetUpdateCommand(string user) {
-      var result = base.GetUpdateCommand(user);
-      return result;
+      return base.GetUpdateCommand(user);
     }
     void IActiveRecord.Save() {
       base.Save();
@@ -123,33 +119,27 @@ namespace NorthwindTT {
       base.Save(user);
     }
     QueryCommand IActiveRecord.GetSaveCommand() {
-      var result = base.GetSaveCommand();
-      return result;
+      return base.GetSaveCommand();
     }
     QueryCommand IActiveRecord.GetSaveCommand(string user) {
-      var result = base.GetSaveCommand(user);
-      return result;
+      return base.GetSaveCommand(user);
     }
     QueryCommand IActiveRecord.GetSelectCommand() {
-      var result = base.GetSelectCommand();
-      return result;
+      return base.GetSelectCommand();
     }
     string IActiveRecord.NullExceptionMessage {
       get {
-        var result = base.NullExceptionMessage;
-        return result;
+        return base.NullExceptionMessage;
       }
     }
     string IActiveRecord.InvalidTypeExceptionMessage {
       get {
-        var result = base.InvalidTypeExceptionMessage;
-        return result;
+        return base.InvalidTypeExceptionMessage;
       }
     }
     string IActiveRecord.LengthExceptionMessage {
       get {
-        var result = base.LengthExceptionMessage;
-        return result;
+        return base.LengthExceptionMessage;
       }
     }
     #endregion
@@ -169,43 +159,34 @@ namespace NorthwindTT {
       base.MarkOld();
     }
     string IRecordBase.Inspect() {
-      var result = base.Inspect();
-      return result;
+      return base.Inspect();
     }
     string IRecordBase.Inspect(bool dirtyOnly) {
-      var result = base.Inspect(dirtyOnly);
-      return result;
+      return base.Inspect(dirtyOnly);
     }
     DbType IRecordBase.GetDBType(string columnName) {
-      var result = base.GetDBType(columnName);
-      return result;
+      return base.GetDBType(columnName);
     }
     object IRecordBase.GetPrimaryKeyValue() {
-      var result = base.GetPrimaryKeyValue();
-      return result;
+      return base.GetPrimaryKeyValue();
     }
     void IRecordBase.SetColumnValue(string columnName, object value) {
       base.SetColumnValue(columnName, value);
     }
     CT IRecordBase.GetColumnValue<CT>(string columnName) {
-      var result = base.GetColumnValue<CT>(columnName);
-      return result;
+      return base.GetColumnValue<CT>(columnName);
     }
     object IRecordBase.GetColumnValue(string columnName) {
-      var result = base.GetColumnValue(columnName);
-      return result;
+      return base.GetColumnValue(columnName);
     }
     TableSchema.Table IRecordBase.GetSchema() {
-      var result = base.GetSchema();
-      return result;
+      return base.GetSchema();
     }
     string IRecordBase.ToXML() {
-      var result = base.ToXML();
-      return result;
+      return base.ToXML();
     }
     object IRecordBase.NewFromXML(string xml) {
-      var result = base.NewFromXML(xml);
-      return result;
+      return base.NewFromXML(xml);
     }
     /// <summary>
     /// The reader is closed by the base call, so it cannot be reused for further rows.
@@ -214,8 +195,7 @@ namespace NorthwindTT {
       base.LoadAndCloseReader(rdr);
     }
     TableSchema.TableColumnSettingCollection IRecordBase.GetColumnSettings() {
-      var result = base.GetColumnSettings();
-      return result;
+      return base.GetColumnSettings();
     }
     void IRecordBase.CopyTo(System.Data.DataTable dataTable) {
       base.CopyTo(dataTable);
@@ -224,8 +204,7 @@ namespace NorthwindTT {
       base.CopyFrom(row);
     }
     bool IRecordBase.HasErrors() {
-      var result = base.HasErrors();
-      return result;
+      return base.HasErrors();
     }
     void IRecordBase.ValidateColumnSettings() {
       base.ValidateColumnSettings();
@@ -242,8 +221,7 @@ namespace NorthwindTT {
     /// </summary>
     bool IRecordBase.IsLoaded {
       get {
-        var result = base.IsLoaded;
-        return result;
+        return base.IsLoaded;
       }
       set {
         base.IsLoaded = value;
@@ -254,8 +232,7 @@ namespace NorthwindTT {
     /// </summary>
     bool IRecordBase.IsNew {
       get {
-        var result = base.IsNew;
-        return result;
+        return base.IsNew;
       }
       set {
         base.IsNew = value;
@@ -267,20 +244,17 @@ namespace NorthwindTT {
     /// </summary>
     bool IRecordBase.IsDirty {
       get {
-        var result = base.IsDirty;
-        return result;
+        return base.IsDirty;
       }
     }
     string IRecordBase.TableName {
       get {
-        var result = base.TableName;
-        return result;
+        return base.TableName;
       }
     }
     string IRecordBase.ProviderName {
       get {
-        var result = base.ProviderName;
-        return result;
+        return base.ProviderName;
       }
     }
     #endregion
